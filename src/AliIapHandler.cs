@@ -1,0 +1,10 @@
+public class AliIapHandler : AndroidIapHandler
+{
+    public override string ChannelName
+    {
+        get
+        {
+            return "Ali";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+public class DXIapHandler : AndroidIapHandler
+{
+    public override string ChannelName
+    {
+        get
+        {
+            return "DX";
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Terrain block that marks the finish segment.
+/// </summary>
+public class FinishLineBlock : TerrainBlock {
+}

@@ -1,0 +1,10 @@
+public class LeIapHandler : AndroidIapHandler
+{
+    public override string ChannelName
+    {
+        get
+        {
+            return "Le";
+        }
+    }
+}

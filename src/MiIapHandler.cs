@@ -1,0 +1,10 @@
+public class MiIapHandler : AndroidIapHandler
+{
+    public override string ChannelName
+    {
+        get
+        {
+            return "Mi";
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component for the block where the course starts.
+/// </summary>
+public class StartpointBlock : MonoBehaviour {
+}

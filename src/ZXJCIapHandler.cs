@@ -1,0 +1,10 @@
+public class ZXJCIapHandler : AndroidIapHandler
+{
+    public override string ChannelName
+    {
+        get
+        {
+            return "ZXJC";
+        }
+    }
+}
