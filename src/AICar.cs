@@ -93,6 +93,11 @@ public class AiCar : MonoBehaviour
         }
     }
 
+    private void FartDisabler()
+    {
+        IsFarting = false;
+    }
+
     private void Start()
     {
         // Centre of mass follows the marker transform. It is set again every FixedUpdate so that

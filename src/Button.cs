@@ -1,8 +1,6 @@
-using Parse;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using System;
-using Game;
 
 /// <summary>
 /// <para>This class tags the button as an interactive object thats triggers the event of the button.</para>

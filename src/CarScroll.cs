@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DamageInc;
 
 /// <summary>
 /// Carousel of cars; the snap point under the centre decides GameInfo.CurrentVehicle and whether

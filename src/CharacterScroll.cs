@@ -122,20 +122,20 @@ public class CharacterScroll : HorizontalScroll<CharacterScroll>
 		// Fields are read from GameInfo.CurrentCharacter, which GetCurrentObject sets; index only
 		// chooses the icon.
 		NorriTra.Character character = GameInfo.CurrentCharacter;
-		transform.FindChild("Character Info/Character Name Text").GetComponent<Translatable>().SetText(character.NameLanguageKey);
-		transform.FindChild("Character Info/Character Description Text").GetComponent<Translatable>().SetText(character.DescriptionLanguageKey);
+		transform.FindChild("Character Info/Character Name Text").GetComponent<Translatable>().SetText(character.NameLanguageKey, string.Empty);
+		transform.FindChild("Character Info/Character Description Text").GetComponent<Translatable>().SetText(character.DescriptionLanguageKey, string.Empty);
 
 		// Skill level 0 still shows the level 1 texts, greyed out as a preview of the first skill.
 		if (character.CurrentSkillLevel >= 1){
 			transform.FindChild("Character Info/Character Skill Name Text").GetComponent<Translatable>().SetText(character.CharacterSkillNameLanguageKye, "LV" + character.CurrentSkillLevel);
 			transform.FindChild("Character Info/Character Skill Name Text").GetComponent<TextMesh>().color = skillTextColor;
-			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<Translatable>().SetText(character.CharacterSkillDescriptionLanguageKey + character.CurrentSkillLevel);
+			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<Translatable>().SetText(character.CharacterSkillDescriptionLanguageKey + character.CurrentSkillLevel, string.Empty);
 			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<TextMesh>().color = skillTextColor;
 
 		}else {
 			transform.FindChild("Character Info/Character Skill Name Text").GetComponent<Translatable>().SetText(character.CharacterSkillNameLanguageKye, "LV" + "1");
 			transform.FindChild("Character Info/Character Skill Name Text").GetComponent<TextMesh>().color = Color.gray;
-			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<Translatable>().SetText(character.CharacterSkillDescriptionLanguageKey + "1");
+			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<Translatable>().SetText(character.CharacterSkillDescriptionLanguageKey + "1", string.Empty);
 			transform.FindChild("Character Info/Character Skill Description Text").GetComponent<TextMesh>().color = Color.gray;
 		}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Shared enumerations only. Many of these are cast to int elsewhere, so reordering members changes
 /// stored and compared values.
 /// </summary>
-public class Enums
+namespace Enums
 {
     public enum AndroidFamily
     {
@@ -40,6 +40,8 @@ public class Enums
         FreakShop,
         Helmet,
         Done,
+        TopSpeed = Tuning,
+        UpgradeSpeed = Tuning,
     }
     public enum ScoreBoardType
     {
@@ -217,7 +219,8 @@ public class Enums
         Scifi,
         Communism,
         Escobar,
-        FreakCircus
+        FreakCircus,
+        Menu = Prologue
     }
     /// <summary>
     /// None takes value 0, so each named boss sits one above the Episode member of the same name.

@@ -59,14 +59,14 @@ public class EpisodePanel : MonoBehaviour {
 		// can be upgraded.
 		if (Shop.CanUpgrade(GameInfo.CurrentVehicle))
 		{
-			Invoke("StartAnimation", 0.1f);
+			UIManagerMenu.instance.Invoke("StartAnimation", 0.1f);
 			 UIManagerMenu.instance.GarageButton.transform.FindChild("parent/Garage Button/Garage Notification Sprite").GetComponent<SpriteRenderer>().enabled = true;	
 			UIManagerMenu.instance.GarageButton.transform.FindChild("parent/Garage Button/Garage Notification Sprite").GetComponent<Hilight>().enabled = true;
 			UIManagerMenu.instance.GarageButton.SetActive(true);
 		}
 		else
 		{
-			Invoke("StopAnimation", 0.1f);
+			UIManagerMenu.instance.Invoke("StopAnimation", 0.1f);
 			 UIManagerMenu.instance.GarageButton.transform.FindChild("parent/Garage Button/Garage Notification Sprite").GetComponent<SpriteRenderer>().enabled = false;	
 			UIManagerMenu.instance.GarageButton.transform.FindChild("parent/Garage Button/Garage Notification Sprite").GetComponent<Hilight>().enabled = false;	
 			UIManagerMenu.instance.GarageButton.SetActive(true);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DamageInc;
 
 /// <summary>
 /// In-game button; actions go to GameEvents and are ignored while GUIButtonsDisabled is set.

@@ -2,7 +2,6 @@ using UnityEngine;
 using NorriTra;
 using System.Linq;
 using System;
-using Parse;
 using SmartLocalization;
 
 /// <summary>
@@ -831,7 +830,8 @@ public class MenuEvents : MonoBehaviour
 		}
 		else
 		{
-			HorizontalScroll<CharacterScroll>.instance.SetSnapPoint(characterItem);
+			GameInfo.CurrentCharacter = characterItem.Character;
+			HorizontalScroll<CharacterScroll>.instance.SetSnapPoint(characterItem.Character);
 		}
 	}
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Text;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Parse;
 
 public class UIManagerMenu : MonoBehaviour 
 {

@@ -1,4 +1,4 @@
-using NorriTra.Enums;
+using Enums;
 using System.Collections.Generic;
 
 namespace NorriTra {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorriTra.Enums;
+using Enums;
 
 namespace NorriTra {
     public class GhettoCar : Vehicle

@@ -1,0 +1,6 @@
+/// <summary>
+/// Reach the finish line.
+/// </summary>
+public class Completed : Objective
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Graphics of the AI dude; AiDude keeps one.
+/// </summary>
+public class DudeGraphics
+{
+}

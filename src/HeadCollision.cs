@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Sits on the AI car's head. The car's controller hands itself over when it starts.
+/// </summary>
+public class HeadCollision : MonoBehaviour
+{
+	private AiCarController carController;
+
+	public void GetCarController(AiCarController controller)
+	{
+		carController = controller;
+	}
+}

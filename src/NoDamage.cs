@@ -1,0 +1,6 @@
+/// <summary>
+/// Reach the finish line without taking damage.
+/// </summary>
+public class NoDamage : Objective
+{
+}

@@ -1,0 +1,10 @@
+namespace NorriTra
+{
+    public class Boost : FreakItem
+    {
+        public Boost()
+        {
+            MaxCount = 5;
+        }
+    }
+}

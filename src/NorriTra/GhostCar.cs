@@ -1,0 +1,6 @@
+namespace NorriTra
+{
+    public class GhostCar : FreakItem
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace NorriTra
+{
+    public class PowerGrip : FreakItem
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace NorriTra
+{
+    public class Spring : FreakItem
+    {
+        public Spring()
+        {
+            MaxCount = 5;
+        }
+    }
+}
