@@ -6,24 +6,24 @@ using UnityEngine;
 /// </summary>
 public class NotificationAnimation : MonoBehaviour
 {
-	Vector2 startSize;
-	Vector2 endSize;
-	Vector2 velocity;
-	Vector2 velocity2;
+	Vector3 startSize;
+	Vector3 endSize;
+	Vector3 velocity;
+	Vector3 velocity2;
 
 	bool growing = true;
 
 	void Awake()
 	{
 		startSize = transform.localScale;
-		endSize = startSize + new Vector2(0.2f, 0.2f);
+		endSize = startSize + new Vector3(0.2f, 0.2f, 0);
 	}
 
 	void Update()
 	{
 		if (growing)
 		{
-			transform.localScale = Vector2.SmoothDamp(transform.localScale, endSize, ref velocity, 0.3f);
+			transform.localScale = Vector3.SmoothDamp(transform.localScale, endSize, ref velocity, 0.3f);
 			if (transform.localScale.x > endSize.x - 0.1f)
 			{
 				growing = false;
@@ -31,7 +31,7 @@ public class NotificationAnimation : MonoBehaviour
 		}
 		else
 		{
-			transform.localScale = Vector2.SmoothDamp(transform.localScale, startSize, ref velocity2, 0.3f);
+			transform.localScale = Vector3.SmoothDamp(transform.localScale, startSize, ref velocity2, 0.3f);
 			if (transform.localScale.x < startSize.x + 0.01f)
 			{
 				growing = true;

@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts a fresh host with an empty PlayerPrefs folder.
+// Each test starts as a fresh run of the program: a new host, the game's statics as at start-up and an empty
+// PlayerPrefs folder.
 public abstract class GameTest : IDisposable
 {
     static GameTest()
@@ -18,7 +21,32 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Host.PrefsFolder = PrefsFolder;
+        StartProgram();
+    }
+
+    // Quits the program (PlayerPrefs are saved) and starts it again with the same PlayerPrefs folder.
+    protected void Restart()
+    {
+        Host.Quit();
+        StartProgram();
+    }
+
+    static void StartProgram()
+    {
         Host.Reset();
+        foreach (Type type in typeof(GameInfo).Assembly.GetTypes())
+        {
+            if (type.IsGenericTypeDefinition) continue;
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (!field.IsLiteral && !field.IsInitOnly)
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            if (type.TypeInitializer == null) continue;
+            DynamicMethod initializer = new DynamicMethod("Init", null, Type.EmptyTypes, typeof(GameTest).Module, true);
+            ILGenerator il = initializer.GetILGenerator();
+            il.Emit(OpCodes.Call, type.TypeInitializer);
+            il.Emit(OpCodes.Ret);
+            ((Action)initializer.CreateDelegate(typeof(Action)))();
+        }
     }
 
     public void Dispose()

@@ -25,8 +25,7 @@ public static class MenuSceneBuilder
         Camera mainCamera = MainCamera();
         GameObject scrollCamera = ScrollCameraObject();
 
-        MenuEvents menuEvents = new GameObject("Menu Events").AddComponent<MenuEvents>();
-        menuEvents.MainCamera = mainCamera;
+        new GameObject("Menu Events").AddComponent<MenuEvents>();
 
         FontManagerObject();
         SoundManager();
@@ -35,8 +34,11 @@ public static class MenuSceneBuilder
 
         GameObject finger = Finger();
 
-        UIManagerMenu ui = new GameObject("UI Manager").AddComponent<UIManagerMenu>();
+        // The notice's SuperDialog must start before the UI manager, which may show it at once.
         GameObject gui = new GameObject("GUI");
+        NotificationBox notificationBox = NotificationBox(gui);
+        UIManagerMenu ui = new GameObject("UI Manager").AddComponent<UIManagerMenu>();
+        ui.notificationBox = notificationBox;
         Background(gui, ui);
         TopBar(gui, ui);
         BottomBar(gui, ui);
@@ -61,7 +63,6 @@ public static class MenuSceneBuilder
         BuyMoreGemsDialog(gui, ui);
         ExitConfirmationDialog(gui, ui);
         PurchaseFailedDialog(gui, ui);
-        NotificationBox(gui, ui);
         Fader(gui, ui);
         LoadingMask(gui, ui);
 
@@ -177,6 +178,7 @@ public static class MenuSceneBuilder
         GameObject topBar = Child(gui, "Top Bar");
 
         GameObject topLeft = Child(topBar, "Top Left Container");
+        topLeft.transform.localPosition = new Vector3(-6.5f, 4.2f, 0);
         Button fuelButton = AddButton(topLeft, "Fuel Button", "fuel_button");
         GameObject fuelContainer = Child(fuelButton.gameObject, "Fuel Container");
         AddText(fuelContainer, "Fuel Text");
@@ -189,11 +191,13 @@ public static class MenuSceneBuilder
         fuelGod.UnlimitedFuelContainer = unlimitedFuelContainer;
 
         GameObject levelContainer = Child(topLeft, "Level Container");
+        levelContainer.transform.localPosition = new Vector3(2f, 0, 0);
         AddSprite(levelContainer, "Progress Bar");
         AddText(levelContainer, "Level Text");
 
         GameObject topRight = Child(topBar, "Top Right Container");
-        AddButton(topRight, "Shop Button", "shop_button");
+        topRight.transform.localPosition = new Vector3(6.5f, 4.2f, 0);
+        AddButton(topRight, "Shop Button", "shop_button").transform.localPosition = new Vector3(-1.5f, 0, 0);
         AddButton(topRight, "Options Button", "options_button");
 
         ui.TopBar = topBar;
@@ -206,8 +210,10 @@ public static class MenuSceneBuilder
     private static void BottomBar(GameObject gui, UIManagerMenu ui)
     {
         GameObject bottomBar = Child(gui, "Bottom Bar");
+        bottomBar.transform.localPosition = new Vector3(0, -3.3f, 0);
 
         Button nextButton = AddButton(bottomBar, "Next Button", "next_button");
+        nextButton.transform.localPosition = new Vector3(6f, -0.9f, 0);
         AddSprite(nextButton.gameObject, "Next Icon Sprite");
         AddLabel(nextButton.gameObject, "Next Text");
 
@@ -290,7 +296,7 @@ public static class MenuSceneBuilder
             endlessButton.Episode = (Enums.Episode)episode;
         }
 
-        AddButton(panel, "backToMainMenu", "back_to_mainmenu_button");
+        AddButton(panel, "backToMainMenu", "back_to_mainmenu_button").transform.localPosition = new Vector3(7f, -4.2f, 0);
 
         Button dropDownButton = AddButton(panel, "Daily Challenge DropDown", "daily_dropdown_button");
         GameObject dropDownContent = Child(dropDownButton.gameObject, "Content");
@@ -311,6 +317,7 @@ public static class MenuSceneBuilder
     private static void GarageButton(GameObject gui, UIManagerMenu ui)
     {
         Button holder = AddButton(gui, "Garage Button Holder", "garage_button");
+        holder.transform.localPosition = new Vector3(-7f, -4.2f, 0);
         GameObject parent = Child(holder.gameObject, "parent");
         SpriteRenderer garageButton = AddSprite(parent, "Garage Button");
         garageButton.gameObject.AddComponent<Animator>();
@@ -401,7 +408,7 @@ public static class MenuSceneBuilder
     private static void TuningPanel(GameObject gui, UIManagerMenu ui, GameObject scrollCamera)
     {
         GameObject panel = Child(gui, "Tuning Panel");
-        Child(panel, "Item").AddComponent<RepositionGUI>().ScreenX = 0.5f;
+        Child(panel, "Item").AddComponent<RepositionGUI>();
 
         GameObject tabs = Child(panel, "Tabs");
         AddButton(tabs, "Tab 1", "car_tab");
@@ -475,14 +482,13 @@ public static class MenuSceneBuilder
     private static void FreakCell(GameObject list, string name, Enums.FreakItem code, int price, bool stacks)
     {
         Button cell = AddButton(list, name, "freakstuff_button");
-        cell.transform.localPosition = new Vector3(0, -1.5f * list.transform.childCount, 0);
+        cell.transform.localPosition = new Vector3(0, -1.5f * (list.transform.childCount - 1), 0);
         FreakShopItem item = cell.gameObject.AddComponent<FreakShopItem>();
         item.FreakItemCode = code;
         item.CreditType = Enums.CreditType.Credits;
         item.Price = price;
 
-        GameObject priceTag = Child(cell.gameObject, "Price Tag");
-        item.PriceText = AddText(priceTag, "Price Text");
+        item.PriceText = AddText(cell.gameObject, "Price Text");
         item.BoughtSign = AddSprite(cell.gameObject, "Bought Sign").gameObject;
         if (stacks)
         {
@@ -601,8 +607,7 @@ public static class MenuSceneBuilder
         }
 
         // Credits for premium credits, at the game's rate of a thousand credits a gem.
-        GameObject coinsHolder = Child(panel, "Coins Holder");
-        AddButton(coinsHolder, "Coins 2000", "credits_button").Parameter = 2000;
+        AddButton(panel, "Coins 2000", "credits_button").Parameter = 2000;
 
         panel.AddComponent<CreditScroll>().Holder = creditsHolder;
 
@@ -675,17 +680,17 @@ public static class MenuSceneBuilder
         AddSprite(panel, "1st Star Sprite");
         AddSprite(panel, "2nd Star Sprite");
         AddSprite(panel, "3rd Star Sprite");
-        for (int i = 1; i <= 3; i++)
-        {
-            GameObject challenge = Child(panel, "Challenge " + i);
-            AddSprite(challenge, "Challenge OK Icon");
-            AddLabel(challenge, "Challenge Text");
-            AddSprite(challenge, "Challenge Icon");
-            if (i == 2)
-            {
-                Child(challenge, "ExtraTime_Sparkles").AddComponent<ParticleSystem>();
-            }
-        }
+        // The objectives: finish, beat the time, and no damage or the sacks.
+        GameObject completed = Child(panel, "Challenge 1");
+        AddSprite(completed, "Challenge OK Icon");
+        GameObject fastTime = Child(panel, "Challenge 2");
+        AddSprite(fastTime, "Challenge OK Icon");
+        AddLabel(fastTime, "Challenge Text");
+        Child(fastTime, "ExtraTime_Sparkles").AddComponent<ParticleSystem>();
+        GameObject third = Child(panel, "Challenge 3");
+        AddSprite(third, "Challenge OK Icon");
+        AddLabel(third, "Challenge Text");
+        AddSprite(third, "Challenge Icon");
 
         Child(panel, "Buy Credits Button");
         Child(panel, "Buy Item Button");
@@ -704,7 +709,7 @@ public static class MenuSceneBuilder
         AddButton(tipCar, "Extra_button", "ingame_change_car_button");
         AddText(AddButton(tipCar, "Buy_button", "ingame_buy_vehicle").gameObject, "text");
         AddButton(tipCar, "Choose Button", "ingame_change_car_button");
-        AddSprite(tipCar, "Chosen Button");
+        Child(tipCar, "Chosen Button");
         Child(tipCar, "vehicle_position");
         AddLabel(tipCar, "Name");
 
@@ -890,7 +895,7 @@ public static class MenuSceneBuilder
         Button fullFuel = AddButton(normal, "Full Fuel", "unlimited_fuel_button");
         Button oneYuanFullFuel = AddButton(normal, "OneYuan Full Fuel", "oneyuan_fullfuel_button");
         AddSprite(oneYuanFullFuel.gameObject, "Denied Icon");
-        Button watchAd = AddButton(normal, "Watch Ad", "watch_ad_button");
+        Button watchAd = AddButton(normal, "Watch AD Button", "watch_ad_button");
 
         FuelDialog dialog = panel.AddComponent<FuelDialog>();
         dialog.WatchADButton = watchAd.gameObject;
@@ -923,8 +928,8 @@ public static class MenuSceneBuilder
         Button signButton = AddButton(board, "Sign in Button", "sign_in_button");
         GameObject spriteObject = Child(signButton.gameObject, "sprite object");
         AddSprite(spriteObject, "sprite");
-        AddLabel(spriteObject, "signed_text");
-        AddLabel(spriteObject, "signin_text");
+        Child(spriteObject, "signed_text");
+        Child(spriteObject, "signin_text");
         signin.star_Particle = Child(board, "Star Particle").AddComponent<ParticleSystem>();
 
         // Sharing claims the day's reward once more.
@@ -994,14 +999,14 @@ public static class MenuSceneBuilder
     }
 
     // Stays active: its SuperDialog shows and hides only the renderers.
-    private static void NotificationBox(GameObject gui, UIManagerMenu ui)
+    private static NotificationBox NotificationBox(GameObject gui)
     {
         GameObject box = AddSprite(gui, "Notification Box").gameObject;
         box.AddComponent<NotificationAnimation>();
         NotificationBox notificationBox = box.AddComponent<NotificationBox>();
         notificationBox.TitleText = AddText(box, "Title Text");
         notificationBox.MessageText = AddText(box, "Message Text");
-        ui.notificationBox = notificationBox;
+        return notificationBox;
     }
 
     private static void Fader(GameObject gui, UIManagerMenu ui)
@@ -1012,9 +1017,8 @@ public static class MenuSceneBuilder
     private static void LoadingMask(GameObject gui, UIManagerMenu ui)
     {
         GameObject mask = Child(gui, "Loading Mask");
-        MenuLoadingMask loadingMask = mask.AddComponent<MenuLoadingMask>();
-        loadingMask.MaskSprite = AddSprite(mask, "Mask Sprite").gameObject;
-        loadingMask.Text = AddLabel(mask, "Text").gameObject;
+        mask.AddComponent<MenuLoadingMask>();
+        AddLabel(mask, "Text");
         ui.LoadingMask = Inactive(mask);
     }
 

@@ -96,7 +96,8 @@ namespace UnityEngine
 
 		public static void Tap(GameObject go)
 		{
-			if (!Live(go))
+			Collider2D collider = Live(go) ? go.GetComponent<Collider2D>() : null;
+			if (collider == null || !collider.enabled)
 				return;
 			foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
 				Send(go, message, null);
@@ -274,13 +275,19 @@ namespace UnityEngine
 			}
 		}
 
+		// The object and everything under it, depth first.
 		internal static List<GameObject> Subtree(GameObject go)
 		{
-			List<GameObject> list = new List<GameObject> { go };
-			for (int i = 0; i < list.Count; i++)
-				foreach (Transform child in list[i].transform.children)
-					list.Add(child.gameObject);
+			List<GameObject> list = new List<GameObject>();
+			AddTree(go, list);
 			return list;
+		}
+
+		static void AddTree(GameObject go, List<GameObject> list)
+		{
+			list.Add(go);
+			foreach (Transform child in go.transform.children)
+				AddTree(child.gameObject, list);
 		}
 
 		internal static Component Attach(GameObject go, Type type)
