@@ -1182,10 +1182,10 @@ public class MenuEvents : MonoBehaviour
 		if(diff < TimeSpan.Zero)
 		{
 			PlayerProgression.Fuel++;
-			// Moves the refuel mark past now by the overshoot, so time left over beyond one tick
+			// Moves the refuel mark back by the overshoot, so time left over beyond one tick
 			// counts toward the next unit instead of being lost. Only one fuel unit is added per
 			// half-second tick, however large the overshoot.
-			PlayerProgression.LastRefuel = DateTime.Now - diff;
+			PlayerProgression.LastRefuel = DateTime.Now + diff;
 			UIManagerMenu.instance.UpdateStats();
 		}
 	}
