@@ -1,4 +1,5 @@
-// The start: registers the scene builders, loads scene 0 and steps frames through a short session.
+// The start: registers the scene builders, boots from scene 0 (the splash) and steps frames through a short
+// scripted session: the menu, a level, a boss race and an endless run.
 using System;
 using UnityEngine;
 
@@ -8,9 +9,9 @@ public static class Program
     {
         Scenes.Print = Console.WriteLine;
         Scenes.Register();
-        Host.LoadScene((int)Enums.Scene.Splash);
-        Host.Run(3f);
-        Console.WriteLine("Loaded level: " + Application.loadedLevel);
+        MenuSession.Run();
+        LevelSession.Run();
+        ModesSession.Run();
         Host.Quit();
     }
 }

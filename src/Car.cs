@@ -267,7 +267,8 @@ public class Car : MonoBehaviour
 
         if (IsFarting)
         {
-            myRigidBody2D.AddForce(transform.right * 500f + Vector3.up * 350f);
+            // The boost pushes on past the top speed, as hard as full gas does from a standstill.
+            myRigidBody2D.AddForce(transform.right * carSettings.speedMultiplier);
         }
 
         if (Direction > 0)

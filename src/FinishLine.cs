@@ -29,12 +29,17 @@ public class FinishLine : MonoBehaviour {
 				if(other.CompareTag("front_tire") || other.CompareTag("rear_tire") || other.CompareTag("Head") || other.CompareTag("Body")){
 					// If not boss, you won!
 					if(!other.transform.root.name.Contains("Boss")){
+						// Outside a boss race the line ends the level, or the tutorial.
+						if(GameInfo.Tutorial) GameEvents.instance.FinishTutorial();
+						else if(!GameInfo.BossBattle) GameEvents.instance.FinishLevel(transform);
 						// Episode 5 also needs the collected sacks checked before a win.
-						if(GameInfo.CurrentEpisode == 5) EscobarFinish();
+						else if(GameInfo.CurrentEpisode == 5) EscobarFinish();
 						else GameEvents.instance.FinishEpisode(true);
 						return;
 					}
 				}
+				// Outside a boss race the other parts of the car leave the line to its tires.
+				if(!GameInfo.BossBattle) { visited = false; return; }
 				// Reached when the boss crosses first, or when a non-body part of the player does.
 				IngameCharacterController.instance.Die(Enums.DeathType.BossLose);
 				SmoothCamera2D.instance.SetTarget(transform);

@@ -153,6 +153,7 @@ public class GameEvents : MonoBehaviour
         GameManager.IsRunning = false;
         GameInfo.EndlessLevel = false;
         GameInfo.BossBattle = false;
+        GameInfo.NextScene = Enums.Scene.Menu;
         // Making the car and head kinematic freezes them while the curtain closes.
         FindObjectOfType<Car>().rigidbody2D.isKinematic = true;
         FindObjectOfType<Head>().rigidbody2D.isKinematic = true;
@@ -221,6 +222,9 @@ public class GameEvents : MonoBehaviour
             if ((PlayerProgression.Fuel - GameInfo.CurrentEpisodeData.FuelCost) < 0)
             {
                 Time.timeScale = 1;
+                // No restart follows, so the buttons are unlocked again for this window's exit.
+                BackButtonDisabled = false;
+                GUIButtonsDisabled = false;
                 GameInfo.CurrentWindow = Enums.Window.OutOfFuel;
                 UIManagerGame.instance.OutOfFuel();
             }
@@ -425,6 +429,10 @@ public class GameEvents : MonoBehaviour
         {
             nextData.Unlocked = true;
         }
+
+        // The tokens picked up on the way are paid as credits.
+        BellariaUtils.AddCredits(TokenCount);
+        UIManagerGame.instance.UpdateCredits(PlayerProgression.Credits);
 
         SmoothCamera2D.instance.SetTarget(cameraTarget);
         GameInfo.CurrentWindow = Enums.Window.Victory;

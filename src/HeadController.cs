@@ -17,8 +17,9 @@ public class HeadController : MonoBehaviour {
     {
         if (!other.gameObject.name.Contains("Coin") && other.gameObject.name.Contains("Token"))
         {
-            
-
+            // A token is worth the number in its name, and the skills' share more.
+            GameEvents.instance.GetToken((int)(BellariaUtils.ParseNumber(other.name) * (1f + GameManager.TokenMagnification)));
+            other.gameObject.SetActive(false);
         }
     }
 	

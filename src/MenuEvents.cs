@@ -371,6 +371,7 @@ public class MenuEvents : MonoBehaviour
 		CurtainPanel.instance.Toggle();
 
 		GameInfo.NextScene = Enums.Scene.Game;
+		GameInfo.BossBattle = false;
 		GameInfo.EndlessLevel = true;
 		Invoke("LoadGame", 0.75f);
 	}
@@ -564,6 +565,7 @@ public class MenuEvents : MonoBehaviour
 				if (GameInfo.CurrentVehicle.Bought)
 				{
 					currentSound = Enums.UISounds.Splitter;
+					PlayerProgression.LastActiveVehicle = PlayerProgression.Vehicles.IndexOf(GameInfo.CurrentVehicle);
 					GameInfo.PreviousVehicle = GameInfo.CurrentVehicle;
 					UIManagerMenu.instance.HideGarage();
 					UIManagerMenu.instance.LoadTuning();
@@ -801,7 +803,7 @@ public class MenuEvents : MonoBehaviour
 					currentSound = Enums.UISounds.CashRegister;
 					characterItem.Character.Bought = true;
 					characterItem.Refresh();
-					characterItem.GetComponentInChildren<UpgradeGraphics>().SetUpgrades(true);
+					HorizontalScroll<CharacterScroll>.instance.SetCharacterInfo(PlayerProgression.Characters.FindIndex(x => x.Equals(characterItem.Character)));
 					UIManagerMenu.instance.UpdateStats();
 					
 				}

@@ -276,17 +276,13 @@ public class UIManagerGame : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A restart refused for lack of fuel. The restart locked the buttons, so they are unlocked
-	/// again for this window's exit.
+	/// A restart refused for lack of fuel.
 	/// </summary>
 	public void OutOfFuel()
 	{
 		PauseMenu.SetActive(false);
 		VictoryPanel.SetActive(false);
 		OutOfFuelPanel.SetActive(true);
-
-		GameEvents.instance.BackButtonDisabled = false;
-		GameEvents.instance.GUIButtonsDisabled = false;
 		ButtonHandler_inGame.Instance.RefreshButtons();
 	}
 

@@ -943,8 +943,12 @@ public class UIManagerMenu : MonoBehaviour
 			ShowSigninPanel();
 		} 
 		
-		// While NaivePack is set, the reward dialog is shown on every load of the main menu.
+		// The starter pack is granted and shown once, on the first load of the main menu after the
+		// tutorial.
 		if(GameInfo.NaivePack) {
+			GameInfo.NaivePack = false;
+			foreach(SignReward reward in GameInfo.NaivePackRewards)
+				this.SigninPanel.GetComponent<SigninPanel>().GetSigninReward(reward);
 			StatsCounter_Menu.instance.AddCharacterCount();
 			ShowRewardDialog(GameInfo.NaivePackRewards);
 		}

@@ -12,5 +12,8 @@ public static class Scenes
         Host.RegisterScene((int)Enums.Scene.Menu, "MenuScene", MenuSceneBuilder.Build);
         Host.RegisterScene((int)Enums.Scene.Init, "InitScene", InitSceneBuilder.Build);
         Host.RegisterScene((int)Enums.Scene.Preloader, "PreloaderScene", PreloaderSceneBuilder.Build);
+        Host.RegisterScene((int)Enums.Scene.Game, "GameScene", GameSceneBuilder.Build);
+        Host.RegisterScene((int)Enums.Scene.Daily, "DailyScene", DailySceneBuilder.Build);
+        Host.RegisterScene((int)Enums.Scene.CutScene, "CutScene", CutSceneBuilder.Build);
     }
 }

@@ -29,6 +29,7 @@ namespace UnityEngine
 		internal static void Advance(float frame)
 		{
 			frameCount++;
+			inFixed = false;
 			frameDelta = frame * timeScale;
 			scaledTime += frameDelta;
 			unscaledDeltaTime = frame;
