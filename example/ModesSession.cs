@@ -43,20 +43,33 @@ public static class ModesSession
             Ride(Host.FrameTime);
         }
         Host.Release(KeyCode.RightArrow);
-        Scenes.Print("Boss: decided at the line, player at x " + X(Car.instance) + ", boss at x " + X(AiCar.instance) + "; boss beaten "
-            + PlayerProgression.Episodes[0].BossBeaten + ", credits " + PlayerProgression.Credits + ", car 2 bought "
-            + PlayerProgression.Vehicles[1].Bought + ", episode 2 open " + PlayerProgression.Episodes[1].Available);
-        WaitFor(Enums.Scene.CutScene);
-        Host.Run(5f);
-        Host.Tap(GameObject.Find("Continue Button"));
+        bool won = GameInfo.CurrentWindow != Enums.Window.Dead;
+        Scenes.Print("Boss: the race is " + (won ? "won" : "lost") + " at the line, player at x " + X(Car.instance) + ", boss at x "
+            + X(AiCar.instance) + "; boss beaten " + PlayerProgression.Episodes[0].BossBeaten + ", credits " + PlayerProgression.Credits
+            + ", car 2 bought " + PlayerProgression.Vehicles[1].Bought + ", episode 2 open " + PlayerProgression.Episodes[1].Available);
+        if (won)
+        {
+            WaitFor(Enums.Scene.CutScene);
+            Host.Run(5f);
+            Host.Tap(GameObject.Find("Continue Button"));
+        }
+        else
+        {
+            Host.Run(1f);
+            Host.Key(KeyCode.Escape);
+        }
         WaitFor(Enums.Scene.Menu);
         Host.Run(2f);
-        Scenes.Print("Boss: continue leads back to the menu (" + GameInfo.CurrentWindow + ")");
+        Scenes.Print("Boss: back in the menu (" + GameInfo.CurrentWindow + ")");
 
-        // A first win shows the car won in the garage; back to the main menu, and on to the map.
-        if (GameInfo.CurrentWindow != Enums.Window.EpisodeSelector)
+        // A first win shows the car won in the garage, an exit may open tuning; the bottom bar's
+        // Next leads on to the map.
+        if (GameInfo.CurrentWindow == Enums.Window.Garage)
         {
             Host.Key(KeyCode.Escape);
+        }
+        if (GameInfo.CurrentWindow != Enums.Window.EpisodeSelector)
+        {
             Host.Tap(GameObject.Find("Bottom Bar/Next Button"));
             Host.Run(2f);
         }

@@ -185,8 +185,9 @@ public class Car : MonoBehaviour
     {
         myRigidBody2D.centerOfMass = carSettings.centerOfMass;
         myRigidBody2D.gravityScale = carSettings.gravity;
-        collider2D.sharedMaterial.friction = carSettings.bodyGrip;
-        collider2D.sharedMaterial.bounciness = carSettings.bodyBounciness;
+        Collider2D body = GameObject.FindGameObjectWithTag("Body").collider2D;
+        body.sharedMaterial.friction = carSettings.bodyGrip;
+        body.sharedMaterial.bounciness = carSettings.bodyBounciness;
         frontTire.collider2D.sharedMaterial.friction = carSettings.tire;
         rearTire.collider2D.sharedMaterial.friction = carSettings.tire;
 

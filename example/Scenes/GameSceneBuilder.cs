@@ -61,7 +61,7 @@ public static class GameSceneBuilder
     }
 
     // The container's tag marks every part of the car (KillSwitch, FinishLine); the body is the
-    // "Player". Its tires stand 1 below its centre and 1.1 to each side, its driver's head 1.4 above.
+    // "Player", its chassis collider the "Body" that the triggers take. Its tires stand 1 below its centre and 1.1 to each side, its driver's head 1.4 above.
     private static Car PlayerCar()
     {
         GameObject container = new GameObject(GameInfo.CurrentVehicle.PrefabName);
@@ -70,7 +70,9 @@ public static class GameSceneBuilder
         body.tag = "Player";
         body.transform.position = new Vector3(5, 1, 0);
         body.AddComponent<Rigidbody2D>();
-        BoxCollider2D bodyCollider = body.AddComponent<BoxCollider2D>();
+        GameObject chassis = Child(body, "Body");
+        chassis.tag = "Body";
+        BoxCollider2D bodyCollider = chassis.AddComponent<BoxCollider2D>();
         bodyCollider.size = new Vector2(2.4f, 0.8f);
         bodyCollider.sharedMaterial = new PhysicsMaterial2D();
         Car car = body.AddComponent<Car>();
