@@ -3,6 +3,7 @@
 // body with its AI (AiCar, AiBossBase) and two wheel joints, its tires beside it and its driver on
 // top. Laid out like the player's car: tires 0.5 below the body's centre and 1.1 to each side.
 using UnityEngine;
+using static Scenes;
 
 public static class BossRaceBuilder
 {
@@ -77,10 +78,4 @@ public static class BossRaceBuilder
         tire.AddComponent<AiTire>();
     }
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
 }

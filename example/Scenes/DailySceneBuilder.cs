@@ -1,6 +1,7 @@
 // Builds the daily challenge scene: the main camera that the daily sound plays at, and the daily
 // sound manager with the music and the head-hit effect it loads.
 using UnityEngine;
+using static Scenes;
 
 public static class DailySceneBuilder
 {
@@ -18,10 +19,4 @@ public static class DailySceneBuilder
         sound.HeadHitAsset = Sound("event:/Daily/HeadHit");
     }
 
-    private static FMODAsset Sound(string path)
-    {
-        FMODAsset asset = new FMODAsset();
-        asset.path = path;
-        return asset;
-    }
 }

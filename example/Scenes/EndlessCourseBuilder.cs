@@ -2,6 +2,7 @@
 // car, and the endless manager with its milestone and record sign, which stand on that ground at
 // distances counted from x 45.
 using UnityEngine;
+using static Scenes;
 
 public static class EndlessCourseBuilder
 {
@@ -35,10 +36,4 @@ public static class EndlessCourseBuilder
         return milestone;
     }
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
 }

@@ -3,6 +3,7 @@
 // tutorial's on the first launch). The car wears the look that the menu handed over under
 // "Car Deliverer"; the driver is the character's prefab, loaded by its path, with its parts set here.
 using UnityEngine;
+using static Scenes;
 
 public static class GameSceneBuilder
 {
@@ -353,31 +354,9 @@ public static class GameSceneBuilder
     // Helpers
     // ---------------------------------------------------------------
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
 
-    private static GameObject Inactive(GameObject go)
-    {
-        go.SetActive(false);
-        return go;
-    }
 
-    private static SpriteRenderer AddSprite(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<SpriteRenderer>();
-    }
 
-    private static TextMesh AddText(GameObject parent, string name)
-    {
-        GameObject text = Child(parent, name);
-        TextMesh textMesh = text.AddComponent<TextMesh>();
-        text.AddComponent<MeshRenderer>();
-        return textMesh;
-    }
 
     // An in-level button: the remote's Enter clicks it, its tag tells what it does.
     private static GameObject AddButton(GameObject parent, string name, string tag)
@@ -395,17 +374,5 @@ public static class GameSceneBuilder
         AddSprite(Child(AddButton(parent, name, tag), sprite), "Disabled");
     }
 
-    private static Sprite Blank(string name)
-    {
-        Sprite sprite = new Sprite();
-        sprite.name = name;
-        return sprite;
-    }
 
-    private static FMODAsset Sound(string path)
-    {
-        FMODAsset asset = new FMODAsset();
-        asset.path = path;
-        return asset;
-    }
 }

@@ -3,6 +3,7 @@
 // use. A button's action comes from its tag (Button.cs), a purchase button's item from its name.
 using System.Collections.Generic;
 using UnityEngine;
+using static Scenes;
 
 public static class MenuSceneBuilder
 {
@@ -1026,34 +1027,9 @@ public static class MenuSceneBuilder
     // Helpers
     // ---------------------------------------------------------------
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
 
-    private static GameObject Inactive(GameObject go)
-    {
-        go.SetActive(false);
-        return go;
-    }
 
-    private static SpriteRenderer AddSprite(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<SpriteRenderer>();
-    }
 
-    private static TextMesh AddText(GameObject parent, string name)
-    {
-        GameObject text = Child(parent, name);
-        TextMesh textMesh = text.AddComponent<TextMesh>();
-        if (text.GetComponent<MeshRenderer>() == null)
-        {
-            text.AddComponent<MeshRenderer>();
-        }
-        return textMesh;
-    }
 
     private static Translatable AddLabel(GameObject parent, string name)
     {
@@ -1079,12 +1055,6 @@ public static class MenuSceneBuilder
         return component;
     }
 
-    private static Sprite Blank(string name)
-    {
-        Sprite sprite = new Sprite();
-        sprite.name = name;
-        return sprite;
-    }
 
     private static Sprite[] Sprites(string name, int count)
     {
@@ -1096,10 +1066,4 @@ public static class MenuSceneBuilder
         return sprites;
     }
 
-    private static FMODAsset Sound(string path)
-    {
-        FMODAsset asset = new FMODAsset();
-        asset.path = path;
-        return asset;
-    }
 }
