@@ -49,6 +49,19 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    // Steps frames until the scene has loaded.
+    protected static void StepTo(Enums.Scene scene)
+    {
+        for (int i = 0; i < 300 && Application.loadedLevel != (int)scene; i++)
+            Host.Step();
+        Assert.Equal((int)scene, Application.loadedLevel);
+    }
+
+    protected static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<TextMesh>().text;
+    }
+
     public void Dispose()
     {
         Host.Reset();

@@ -2,17 +2,12 @@ using UnityEngine;
 
 // A test that plays checkpoint 1 as a returning player does: from the map, through the preloader into
 // the game scene as the example builds it. LevelSession.Ride holds the car on the ground.
-public abstract class LevelTest : GameTest
+public abstract class LevelTest : MenuJobTest
 {
     protected static void OpenMap()
     {
-        Host.LoadScene((int)Enums.Scene.Menu);
-        Host.Step(2);
-        PlayerProgression.TutorialCompleted = true;
-        Host.Tap(GameObject.Find("Curtain/Content/Play Button"));
-        Host.Step();
-        Host.Tap(GameObject.Find("Sign in Panel/Close Button"));
-        Host.Tap(GameObject.Find("Bottom Bar/Next Button"));
+        OpenMainMenu();
+        Tap("Bottom Bar/Next Button");
         Host.Run(2f);
     }
 
@@ -24,14 +19,6 @@ public abstract class LevelTest : GameTest
         Host.Tap(GameObject.Find("Level Panel/Play Button"));
         StepTo(Enums.Scene.Game);
         LevelSession.Ride(1f);
-    }
-
-    protected static void StepTo(Enums.Scene scene)
-    {
-        for (int i = 0; i < 300 && Application.loadedLevel != (int)scene; i++)
-        {
-            Host.Step();
-        }
     }
 
     // A key of the remote, pressed for a frame.
@@ -49,10 +36,5 @@ public abstract class LevelTest : GameTest
         Car.instance.transform.position = new Vector3(x, 0f, 0f);
         Car.instance.rigidbody2D.velocity = new Vector2(speed, 0f);
         LevelSession.Ride(Host.FrameTime);
-    }
-
-    protected static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<TextMesh>().text;
     }
 }

@@ -22,13 +22,6 @@ public class MapTests : MenuJobTest
         return GameObject.Find(path).GetComponent<SpriteRenderer>().enabled;
     }
 
-    static void StepTo(Enums.Scene scene)
-    {
-        for (int i = 0; i < 60 && Application.loadedLevel != (int)scene; i++)
-            Host.Step();
-        Assert.Equal((int)scene, Application.loadedLevel);
-    }
-
     [Fact]
     public void TheMapShowsUnlockedCheckpointsAndStarsAndPlaySpendsFuelAndHandsTheCarOver()
     {

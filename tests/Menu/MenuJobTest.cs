@@ -20,9 +20,4 @@ public abstract class MenuJobTest : GameTest
         Host.Tap(GameObject.Find(path));
         Host.Step();
     }
-
-    protected static string Text(string path)
-    {
-        return GameObject.Find(path).GetComponent<TextMesh>().text;
-    }
 }

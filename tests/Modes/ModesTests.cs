@@ -3,30 +3,8 @@ using FMOD.Studio;
 using UnityEngine;
 using Xunit;
 
-public class ModesTests : GameTest
+public class ModesTests : LevelTest
 {
-    // The menu as a returning player finds it, with the map open.
-    static void OpenMap()
-    {
-        Host.LoadScene((int)Enums.Scene.Menu);
-        Host.Step(2);
-        PlayerProgression.TutorialCompleted = true;
-        Host.Tap(GameObject.Find("Curtain/Content/Play Button"));
-        Host.Step();
-        Host.Tap(GameObject.Find("Sign in Panel/Close Button"));
-        Host.Tap(GameObject.Find("Bottom Bar/Next Button"));
-        Host.Run(2f);
-    }
-
-    static void WaitFor(Enums.Scene scene)
-    {
-        for (int i = 0; i < 300 && Application.loadedLevel != (int)scene; i++)
-        {
-            Host.Step();
-        }
-        Assert.Equal((int)scene, Application.loadedLevel);
-    }
-
     static void RideUntil(Func<bool> done)
     {
         for (int i = 0; i < 3000 && !done(); i++)
@@ -48,7 +26,7 @@ public class ModesTests : GameTest
         Host.Tap(GameObject.Find("Map Holder/Episode 1/Checkpoint 6"));
         Host.Step();
         Host.Tap(GameObject.Find("Boss Panel/Available Container/Play Button"));
-        WaitFor(Enums.Scene.CutScene);
+        StepTo(Enums.Scene.CutScene);
     }
 
     // On from the cut scene into the race.
@@ -57,7 +35,7 @@ public class ModesTests : GameTest
         ToTheBossCutScene();
         Host.Run(5f);
         Host.Tap(GameObject.Find("Continue Button"));
-        WaitFor(Enums.Scene.Game);
+        StepTo(Enums.Scene.Game);
         Host.Step();
     }
 
@@ -72,11 +50,11 @@ public class ModesTests : GameTest
     // The cut scene after a boss win, and its continue button back to the menu.
     static void AfterScene()
     {
-        WaitFor(Enums.Scene.CutScene);
+        StepTo(Enums.Scene.CutScene);
         Assert.Equal(Enums.CutScene.AfterScene, GameInfo.CutScene);
         Host.Run(5f);
         Host.Tap(GameObject.Find("Continue Button"));
-        WaitFor(Enums.Scene.Menu);
+        StepTo(Enums.Scene.Menu);
         Host.Run(2f);
     }
 
@@ -85,7 +63,7 @@ public class ModesTests : GameTest
         Host.Tap(GameObject.Find("Map Holder/Episode 1/Endless Button"));
         Host.Step();
         Host.Tap(GameObject.Find("Endless Panel/Play Button"));
-        WaitFor(Enums.Scene.Game);
+        StepTo(Enums.Scene.Game);
         ModesSession.Ride(Host.FrameTime);
     }
 
@@ -140,7 +118,7 @@ public class ModesTests : GameTest
         Host.Run(1f);
         Assert.Equal("Next", button.GetComponent<TextMesh>().text);
         Host.Key(KeyCode.Return);
-        WaitFor(Enums.Scene.Game);
+        StepTo(Enums.Scene.Game);
         Assert.True(GameInfo.BossBattle);
         Assert.NotNull(AiCar.instance);
     }
@@ -151,11 +129,11 @@ public class ModesTests : GameTest
         Host.LoadScene((int)Enums.Scene.Menu);
         Host.Step(2);
         Host.Tap(GameObject.Find("Curtain/Content/Play Button"));
-        WaitFor(Enums.Scene.Game);
+        StepTo(Enums.Scene.Game);
         Host.Step();
         // As the tutorial's finish line does.
         GameEvents.instance.FinishTutorial();
-        WaitFor(Enums.Scene.CutScene);
+        StepTo(Enums.Scene.CutScene);
         GameObject button = GameObject.Find("Continue Button");
         Host.Run(9.5f);
         Host.Tap(button);
@@ -163,7 +141,7 @@ public class ModesTests : GameTest
         Assert.Equal((int)Enums.Scene.CutScene, Application.loadedLevel);
 
         Host.Tap(button);
-        WaitFor(Enums.Scene.Menu);
+        StepTo(Enums.Scene.Menu);
     }
 
     [Fact]
@@ -251,7 +229,7 @@ public class ModesTests : GameTest
         float distance = Car.instance.transform.position.x - 45f;
         Assert.Equal(distance, PlayerProgression.Episodes[0].EndlessScore);
         Host.Key(KeyCode.Escape);
-        WaitFor(Enums.Scene.Menu);
+        StepTo(Enums.Scene.Menu);
 
         Restart();
         OpenMap();
