@@ -38,8 +38,6 @@ public class FinishLine : MonoBehaviour {
 						return;
 					}
 				}
-				// Outside a boss race the other parts of the car leave the line to its tires.
-				if(!GameInfo.BossBattle) { visited = false; return; }
 				// Reached when the boss crosses first, or when a non-body part of the player does.
 				IngameCharacterController.instance.Die(Enums.DeathType.BossLose);
 				SmoothCamera2D.instance.SetTarget(transform);
