@@ -2,7 +2,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text.Json;
-using UnityEngine;
 
 namespace PelvoNia.JSON
 {
@@ -15,25 +14,8 @@ namespace PelvoNia.JSON
 		/// </summary>
 		public static JSONArray Parse(string jsonString)
 		{
-			if (string.IsNullOrEmpty(jsonString))
-			{
-				return null;
-			}
-			try
-			{
-				using (JsonDocument document = JsonDocument.Parse(jsonString))
-				{
-					if (document.RootElement.ValueKind == JsonValueKind.Array)
-					{
-						return From(document.RootElement);
-					}
-				}
-			}
-			catch (JsonException e)
-			{
-				Debug.LogError("JSONArray: " + e.Message);
-			}
-			return null;
+			JSONValue value = JSONValue.Parse(jsonString);
+			return value == null ? null : value.Array;
 		}
 
 		internal static JSONArray From(JsonElement element)

@@ -72,25 +72,8 @@ namespace PelvoNia.JSON
 		/// </summary>
 		public static JSONObject Parse(string jsonString)
 		{
-			if (string.IsNullOrEmpty(jsonString))
-			{
-				return null;
-			}
-			try
-			{
-				using (JsonDocument document = JsonDocument.Parse(jsonString))
-				{
-					if (document.RootElement.ValueKind == JsonValueKind.Object)
-					{
-						return From(document.RootElement);
-					}
-				}
-			}
-			catch (JsonException e)
-			{
-				Debug.LogError("JSONObject: " + e.Message);
-			}
-			return null;
+			JSONValue value = JSONValue.Parse(jsonString);
+			return value == null ? null : value.Obj;
 		}
 
 		internal static JSONObject From(JsonElement element)

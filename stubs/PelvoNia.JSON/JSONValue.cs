@@ -1,6 +1,7 @@
 // Stand-in for the vendored JSON library's value: a string, number, boolean, object, array or null, written back as JSON.
 using System.Globalization;
 using System.Text.Json;
+using UnityEngine;
 
 namespace PelvoNia.JSON
 {
@@ -16,6 +17,29 @@ namespace PelvoNia.JSON
 		public static implicit operator JSONValue(string str)
 		{
 			return new JSONValue { Kind = JsonValueKind.String, Str = str };
+		}
+
+		/// <summary>
+		/// Gives null when the text is empty or not JSON.
+		/// </summary>
+		internal static JSONValue Parse(string jsonString)
+		{
+			if (string.IsNullOrEmpty(jsonString))
+			{
+				return null;
+			}
+			try
+			{
+				using (JsonDocument document = JsonDocument.Parse(jsonString))
+				{
+					return From(document.RootElement);
+				}
+			}
+			catch (JsonException e)
+			{
+				Debug.LogError("JSON: " + e.Message);
+			}
+			return null;
 		}
 
 		internal static JSONValue From(JsonElement element)
