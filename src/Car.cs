@@ -239,9 +239,11 @@ public class Car : MonoBehaviour
 
     private bool OnGround(Transform tire)
     {
-        // The ray starts inside the tire, which it skips; the car's other parts are not ground.
-        RaycastHit2D hit = Physics2D.Raycast(tire.position, -Vector2.up);
-        return hit.collider != null && hit.transform.root != transform.root && Vector2.Distance(hit.point, tire.position) <= GroundDistance;
+        // The ray starts inside the tire, which it skips; the car's other parts and triggers are not ground.
+        foreach (RaycastHit2D hit in Physics2D.RaycastAll(tire.position, -Vector2.up, GroundDistance))
+            if (!hit.collider.isTrigger && hit.transform.root != transform.root)
+                return true;
+        return false;
     }
 
     private void Drive()
@@ -420,6 +422,8 @@ public class Car : MonoBehaviour
             }
             StatsCounter.instance.AddFlips(frontFlips, backFlips);
             IngameCharacterController.instance.AddExperience(airScore + spinScore);
+            // A flip waters the fuse's torch longer than air time alone.
+            RadarScript.instance.PlayerTricks(frontFlips + backFlips > 0 ? 0 : 1);
         }
         Invoke("HideScores", 1f);
     }

@@ -104,6 +104,7 @@ public class DDService
             {
                 PlayerProgression.Vehicles[6].Bought = true;
                 GameInfo.CurrentVehicle = PlayerProgression.Vehicles[6];
+                PlayerProgression.LastActiveVehicle = 6;
                 PlayerProgression.EventsBought[1] = true;
                 UIManagerMenu.instance.SetEventContent(1);
             }
@@ -114,6 +115,7 @@ public class DDService
             {
                 PlayerProgression.Characters[2].Bought = true;
                 GameInfo.CurrentCharacter = PlayerProgression.Characters[2];
+                PlayerProgression.LastActiveCharacter = 2;
                 PlayerProgression.EventsBought[2] = true;
                 UIManagerMenu.instance.SetEventContent(2);
             }

@@ -33,11 +33,11 @@ public class EndlessRecordSign : MonoBehaviour {
 		{
 			float distanceFromCarToRecord = previousRecord - GameManager.CalculateDistance(45, Car.position.x);
 			
-			// When the car is within 20 of the record distance, the sign is placed 200 ahead of
-			// the car. With a record of 500 and the car at 485, it spawns.
+			// When the car is within 20 of the record distance, the sign is placed at the record.
+			// With a record of 500 and the car at 485, it spawns 15 ahead of the car.
 			if (distanceFromCarToRecord < offset) 
 			{
-				transform.position = new Vector2(Car.transform.position.x + spawningDistance, transform.position.y);
+				transform.position = new Vector2(Car.transform.position.x + distanceFromCarToRecord, transform.position.y);
 				
 				// Up, then down. Without a terrain hit the placement is retried every frame.
 				RaycastHit2D rayHit = Physics2D.Raycast(transform.position, Vector2.up);

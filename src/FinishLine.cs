@@ -24,8 +24,8 @@ public class FinishLine : MonoBehaviour {
 			// vehicle cross it.
 			if((!GameManager.IsDead) && !visited){
 				visited = true;
-				// Only tire, head or body colliders can win; any other collider of the root falls
-				// through to the losing branch below.
+				// Only tire, head or body colliders can win; any other part of the player's car leaves
+				// the line to its next collider.
 				if(other.CompareTag("front_tire") || other.CompareTag("rear_tire") || other.CompareTag("Head") || other.CompareTag("Body")){
 					// If not boss, you won!
 					if(!other.transform.root.name.Contains("Boss")){
@@ -38,7 +38,8 @@ public class FinishLine : MonoBehaviour {
 						return;
 					}
 				}
-				// Reached when the boss crosses first, or when a non-body part of the player does.
+				if(!other.transform.root.name.Contains("Boss")) { visited = false; return; }
+				// Reached when the boss crosses first.
 				IngameCharacterController.instance.Die(Enums.DeathType.BossLose);
 				SmoothCamera2D.instance.SetTarget(transform);
 				GameEvents.instance.FinishEpisode(false);

@@ -802,6 +802,7 @@ public class MenuEvents : MonoBehaviour
 				{
 					currentSound = Enums.UISounds.CashRegister;
 					characterItem.Character.Bought = true;
+					StatsCounter_Menu.instance.AddCharacterCount();
 					characterItem.Refresh();
 					HorizontalScroll<CharacterScroll>.instance.SetCharacterInfo(PlayerProgression.Characters.FindIndex(x => x.Equals(characterItem.Character)));
 					UIManagerMenu.instance.UpdateStats();
@@ -925,11 +926,14 @@ public class MenuEvents : MonoBehaviour
 	public void OnFreakStuffButtonClick(GameObject Object, ref Enums.UISounds currentSound)
 	{
 		FreakShopItem component = Object.GetComponent<FreakShopItem>();
+		// A stackable item at its MaxCount takes no money.
+		if (component.Bought && component.MaxCount > 1 && GameInfo.GetFreakItem(component.FreakItemCode).Count >= component.MaxCount)
+			return;
 		if (Shop.PurchaseItem(component.CreditType, component.Price))
 		{
 			Enums.FreakItem freakItemCode = component.FreakItemCode;
 			// For an item already owned, a single-use item just sets Buy again. A stackable item
-			// adds one only below MaxCount, although the purchase has been charged either way.
+			// adds one below MaxCount.
 			if (component.Bought)
 			{
 				if (component.MaxCount <= 1)
@@ -946,6 +950,8 @@ public class MenuEvents : MonoBehaviour
 			{
 				currentSound = Enums.UISounds.CashRegister;
 				GameInfo.GetFreakItem(freakItemCode).Buy = true;
+				if (component.MaxCount > 1)
+					GameInfo.GetFreakItem(freakItemCode).Count++;
 				if (GameInfo.CurrentWindow == Enums.Window.Tuning)
 				{
 					GameObject.Find("Sparkles").GetComponent<ParticleSystem>().Play();
@@ -1318,6 +1324,7 @@ public class MenuEvents : MonoBehaviour
 			{
 				currentSound = Enums.UISounds.CashRegister;
 				curCharacter.Bought = true;
+				StatsCounter_Menu.instance.AddCharacterCount();
 				
 				// Owning character 2 together with vehicle 7 unlocks event 2, the same pair that
 				// the "event_content_f1" purchase grants.
@@ -1375,6 +1382,7 @@ public class MenuEvents : MonoBehaviour
 				{
 					PlayerProgression.Vehicles[6].Bought = true;
 					GameInfo.CurrentVehicle = PlayerProgression.Vehicles[6];
+					PlayerProgression.LastActiveVehicle = 6;
 				}
 				
 				PlayerProgression.EventsBought[1] = true;
@@ -1388,9 +1396,11 @@ public class MenuEvents : MonoBehaviour
 				{
 					PlayerProgression.Vehicles[7].Bought = true;
 					GameInfo.CurrentVehicle = PlayerProgression.Vehicles[7];
+					PlayerProgression.LastActiveVehicle = 7;
 					
 					PlayerProgression.Characters[2].Bought = true;
 					GameInfo.CurrentCharacter = PlayerProgression.Characters[2];
+					PlayerProgression.LastActiveCharacter = 2;
 				}
 				
 				PlayerProgression.EventsBought[2] = true;

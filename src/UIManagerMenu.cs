@@ -638,8 +638,8 @@ public class UIManagerMenu : MonoBehaviour
 		if(!PlayerProgression.UnlimitedFuel)
 		{
 			FuelContainer.transform.FindChild("Fuel Text").GetComponent<TextMesh>().text = BellariaUtils.GetFuelText();
-			// The notification on the fuel icon runs only while fuel is below zero.
-			if(PlayerProgression.Fuel < 0){
+			// The notification on the fuel icon runs only while the tank is empty.
+			if(PlayerProgression.Fuel <= 0){
 			    FuelContainer.transform.FindChild ("Fuel Icon").GetComponent<FuelNotification>().enabled = true;
 			} else {
 				FuelContainer.transform.FindChild ("Fuel Icon").GetComponent<FuelNotification>().enabled = false;

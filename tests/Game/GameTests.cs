@@ -65,6 +65,12 @@ public class GameTests : LevelTest
         Host.Press(KeyCode.RightArrow);
         LevelSession.Ride(0.1f);
         Host.Release(KeyCode.RightArrow);
+        LevelSession.Ride(0.5f);
+        // A token below a wheel in the air is no ground.
+        Transform tire = Car.instance.transform.FindChild("Front Tire");
+        GameObject.Find("Reusable Token Stack/Token 100").transform.position = tire.position - new Vector3(0f, 0.8f, 0f);
+        LevelSession.Ride(Host.FrameTime);
+        Assert.True(CarInfo.isFrontAir);
         while (CarInfo.isFrontAir)
         {
             LevelSession.Ride(Host.FrameTime);

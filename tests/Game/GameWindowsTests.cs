@@ -15,6 +15,8 @@ public class GameWindowsTests : LevelTest
     public void FinishingShowsTheVictoryAndTheMenuKeepsItsRewards()
     {
         OpenMap();
+        // The bought magnet's trigger reaches the line first; it neither wins nor loses.
+        GameInfo.MagnetEnabled = true;
         PlayCheckpoint1();
         Host.Press(KeyCode.RightArrow);
         LevelSession.Ride(3f);
@@ -107,6 +109,8 @@ public class GameWindowsTests : LevelTest
         Host.Run(2f);
         Assert.Equal((int)Enums.Scene.Menu, Application.loadedLevel);
         Assert.Equal(Enums.Window.EpisodeSelector, GameInfo.CurrentWindow);
+        // The empty tank's icon calls for attention.
+        Assert.True(GameObject.Find("Top Bar/Top Left Container/Fuel Button/Fuel Container/Fuel Icon").GetComponent<FuelNotification>().enabled);
     }
 
     [Fact]

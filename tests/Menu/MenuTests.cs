@@ -129,13 +129,15 @@ public class MenuTests : MenuJobTest
     public void CharactersAreBrowsedBoughtByTheirCardChosenAndLevelled()
     {
         OpenMainMenu();
-        PlayerProgression.PremiumCredits = 300;
+        PlayerProgression.PremiumCredits = 600;
+        int owned = PlayerProgression.Stats.CharacterCount;
         Tap("MainMenu Panel/Character_button/button");
         Tap("Character Panel/Character Change/Change Button/RightArrow");
         Assert.Equal(Enums.Character.Dude2, GameInfo.CurrentCharacter.ID);
         Tap("Character Panel/Characters/Character 2");
         Assert.True(PlayerProgression.Characters[1].Bought);
-        Assert.Equal(100, PlayerProgression.PremiumCredits);
+        Assert.Equal(400, PlayerProgression.PremiumCredits);
+        Assert.Equal(owned + 1, PlayerProgression.Stats.CharacterCount);
 
         PlayerProgression.Credits = 2000;
         Tap("Character Panel/Upgrade_credit");
@@ -144,6 +146,14 @@ public class MenuTests : MenuJobTest
         Tap("Character Panel/Character Info/Choose Button");
         Assert.Equal(1, PlayerProgression.LastActiveCharacter);
         Assert.Equal(Enums.Window.MainMenu, GameInfo.CurrentWindow);
+
+        // The choose button buys a driver not yet owned.
+        Tap("MainMenu Panel/Character_button/button");
+        Tap("Character Panel/Character Change/Change Button/RightArrow");
+        Assert.Equal(Enums.Character.Dude3, GameInfo.CurrentCharacter.ID);
+        Tap("Character Panel/Character Info/Choose Button");
+        Assert.True(PlayerProgression.Characters[2].Bought);
+        Assert.Equal(owned + 2, PlayerProgression.Stats.CharacterCount);
     }
 
     [Fact]
@@ -158,7 +168,10 @@ public class MenuTests : MenuJobTest
         Tap(Freak + "Spring Cell");
         Assert.True(GameInfo.HelmetEnabled);
         Assert.True(GameInfo.SpringEnabled);
-        Assert.Equal("1/5", Text(Freak + "Spring Cell/Count Text"));
+        Assert.Equal("2/5", Text(Freak + "Spring Cell/Count Text"));
+        Assert.Equal(500, PlayerProgression.Credits);
+        GameInfo.SpringCount = 5;
+        Tap(Freak + "Spring Cell");
         Assert.Equal(500, PlayerProgression.Credits);
 
         Tap(Freak + "Magnet Cell");

@@ -109,19 +109,26 @@ public class RewardsTests : MenuJobTest
     }
 
     [Fact]
-    public void AnEventBundleIsBoughtWithPremiumCreditsAndGivesItsCar()
+    public void AnEventBundleIsBoughtWithPremiumCreditsAndGivesItsCarKeptAsTheChoice()
     {
         OpenMainMenu();
-        PlayerProgression.PremiumCredits = 600;
+        PlayerProgression.PremiumCredits = 1200;
         Tap("MainMenu Panel/Events_BUTTON");
         Tap("Event_Panel/Tabs/tab_2");
         Assert.Equal("500", Text("Event_Panel/Event_contents/event_content_panda/text_buy/Price Text"));
         Tap("Event_Panel/Event_contents/event_content_panda");
-        Assert.Equal(100, PlayerProgression.PremiumCredits);
+        Assert.Equal(700, PlayerProgression.PremiumCredits);
         Assert.True(PlayerProgression.EventsBought[1]);
         Assert.Same(PlayerProgression.Vehicles[6], GameInfo.CurrentVehicle);
         Assert.True(GameInfo.CurrentVehicle.Bought);
         Assert.NotNull(GameObject.Find("Event_Panel/Event_contents/event_content_panda/text_bought"));
+
+        Tap("Event_Panel/Tabs/tab_3");
+        Tap("Event_Panel/Event_contents/event_content_f1");
+        Restart();
+        Host.LoadScene((int)Enums.Scene.Menu);
+        Assert.Same(PlayerProgression.Vehicles[7], GameInfo.CurrentVehicle);
+        Assert.Same(PlayerProgression.Characters[2], GameInfo.CurrentCharacter);
     }
 
     // Short of premium credits a bundle opens the shop; the batman bundle comes with a first gem

@@ -238,7 +238,24 @@ public class ModesTests : LevelTest
     }
 
     [Fact]
-    public void EndlessRecordSignStandsAheadNearTheRecordWhichAShorterRunKeeps()
+    public void ATrickOnLandingPushesTheFusesTorchBack()
+    {
+        OpenMap();
+        GameInfo.SpringCount = 1;
+        PlayEndless();
+        Host.Press(KeyCode.RightArrow);
+        RideUntil(() => GameManager.DynamiteRunning);
+        Host.Release(KeyCode.RightArrow);
+        Key(KeyCode.UpArrow);
+        RideUntil(() => !CarInfo.isFrontAir);
+        Transform torch = RadarScript.instance.TorchIcon.transform;
+        float x = torch.localPosition.x;
+        ModesSession.Ride(1f);
+        Assert.True(torch.localPosition.x < x);
+    }
+
+    [Fact]
+    public void EndlessRecordSignStandsAtTheRecordWhichAShorterRunKeeps()
     {
         OpenMap();
         PlayerProgression.Episodes[0].EndlessScore = 300f;
@@ -247,7 +264,8 @@ public class ModesTests : LevelTest
         EndlessRecordSign sign = UnityEngine.Object.FindObjectOfType<EndlessRecordSign>();
 
         DriveAndWaitForTheTorch(330f);
-        Assert.True(sign.transform.position.x > 520f);
+        // The record is counted from x 45.
+        Assert.Equal(345f, sign.transform.position.x, 2);
         Assert.True(sign.transform.position.y > 1f);
         Assert.Equal(300f, PlayerProgression.Episodes[0].EndlessScore);
     }
