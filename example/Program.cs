@@ -19,6 +19,7 @@ public static class Program
         {
             MenuSession.Run();
             LevelSession.Run();
+            LevelSession.Shipment();
             ModesSession.Run();
             Host.Quit();
         });

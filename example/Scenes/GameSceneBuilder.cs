@@ -89,7 +89,32 @@ public static class GameSceneBuilder
             look.transform.SetParent(body.transform, false);
         }
         Driver(body);
+        // A checkpoint with a sack objective (episode 5's levels and boss race) sends the car off loaded.
+        BallSack sacks = GameInfo.EndlessLevel || GameInfo.CurrentCheckpointData == null ? null
+            : (BallSack)GameInfo.CurrentCheckpointData.Objectives.Find(objective => objective is BallSack);
+        if (sacks != null) Shipment(body, (int)sacks.Requirement);
         return car;
+    }
+
+    // The load behind the driver: the sacks under a parent tagged "shipment", and over them the
+    // SackCounter's trigger, which counts those still aboard. The load's walls hold the sacks.
+    private static void Shipment(GameObject body, int count)
+    {
+        GameObject load = Child(body, "Load");
+        load.transform.localPosition = new Vector3(-0.8f, 0.7f, 0);
+        BoxCollider2D space = load.AddComponent<BoxCollider2D>();
+        space.isTrigger = true;
+        space.size = new Vector2(0.8f, 0.6f);
+        load.AddComponent<SackCounter>();
+        GameObject shipment = Child(load, "Shipment");
+        shipment.tag = "shipment";
+        for (int i = 0; i < count; i++)
+        {
+            GameObject sack = Child(shipment, "Sack " + (i + 1));
+            sack.transform.localPosition = new Vector3(-0.25f + i * 0.25f, 0, 0);
+            sack.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+            sack.AddComponent<Rigidbody2D>().isKinematic = true;
+        }
     }
 
     private static void Tire(GameObject body, string name, string tag, float x)

@@ -45,6 +45,32 @@ public class GameWindowsTests : LevelTest
     }
 
     [Fact]
+    public void EpisodeFivesSackObjectiveCountsTheSacksStillAboardAtTheLine()
+    {
+        OpenMainMenu();
+        PlayerProgression.Episodes[4].Available = true;
+        PlayerProgression.Episodes[4].Checkpoints[0].Unlocked = true;
+        Tap("Bottom Bar/Next Button");
+        Host.Run(2f);
+        Host.Tap(GameObject.Find("Map Holder/Episode 5/Checkpoint 1"));
+        Host.Step();
+        Host.Tap(GameObject.Find("Level Panel/Play Button"));
+        StepTo(Enums.Scene.Game);
+        LevelSession.Ride(1f);
+        Assert.Equal(1, SackCounter.instance.SackCount);
+        GameObject.Find("Load/Shipment/Sack 1").transform.localPosition = new Vector3(0f, 3f, 0f);
+        Finish();
+        Assert.Equal(Enums.Window.Victory, GameInfo.CurrentWindow);
+        Assert.False(PlayerProgression.Episodes[4].Checkpoints[0].Objectives.Find(objective => objective is BallSack).Done);
+
+        Key(KeyCode.Return);
+        Host.Run(1f);
+        LevelSession.Ride(1f);
+        Finish();
+        Assert.True(PlayerProgression.Episodes[4].Checkpoints[1].Objectives.Find(objective => objective is BallSack).Done);
+    }
+
+    [Fact]
     public void NextPlaysTheFollowingCheckpointForItsFuel()
     {
         OpenMap();

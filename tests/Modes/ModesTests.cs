@@ -14,25 +14,25 @@ public class ModesTests : LevelTest
         Assert.True(done());
     }
 
-    // From the map, with every checkpoint of the first episode cleared with all its stars, through
-    // the boss dialog to the cut scene before the boss.
-    static void ToTheBossCutScene()
+    // From the map, with every checkpoint of the episode cleared with all its stars, through the
+    // boss dialog to the cut scene before the boss.
+    static void ToTheBossCutScene(int episode = 1)
     {
-        foreach (CheckpointData checkpoint in PlayerProgression.Episodes[0].Checkpoints)
+        foreach (CheckpointData checkpoint in PlayerProgression.Episodes[episode - 1].Checkpoints)
         {
             checkpoint.Unlocked = true;
             checkpoint.Objectives.ForEach(objective => objective.Done = true);
         }
-        Host.Tap(GameObject.Find("Map Holder/Episode 1/Checkpoint 6"));
+        Host.Tap(GameObject.Find("Map Holder/Episode " + episode + "/Checkpoint " + PlayerProgression.Episodes[episode - 1].Checkpoints.Count));
         Host.Step();
         Host.Tap(GameObject.Find("Boss Panel/Available Container/Play Button"));
         StepTo(Enums.Scene.CutScene);
     }
 
     // On from the cut scene into the race.
-    static void PlayBoss()
+    static void PlayBoss(int episode = 1)
     {
-        ToTheBossCutScene();
+        ToTheBossCutScene(episode);
         Host.Run(5f);
         Host.Tap(GameObject.Find("Continue Button"));
         StepTo(Enums.Scene.Game);
@@ -194,6 +194,37 @@ public class ModesTests : LevelTest
         PlayEndless();
         Assert.Null(AiCar.instance);
         Assert.NotNull(EndlessManager.instance);
+    }
+
+    // Episode 5's boss is raced in its car with the shipment aboard; the boss catches up on a car
+    // ahead, so the boosts at the end keep it behind.
+    [Fact]
+    public void TheEscobarBossRaceIsWonWithTheSacksDelivered()
+    {
+        OpenMainMenu();
+        PlayerProgression.Episodes[4].Available = true;
+        PlayerProgression.Episodes[4].Checkpoints[9].Unlocked = true;
+        GameInfo.CurrentVehicle = PlayerProgression.Vehicles.Find(vehicle => vehicle is NorriTra.EscobarCar);
+        GameInfo.CurrentVehicle.Bought = true;
+        GameInfo.CurrentVehicle.TopSpeedUpgrades = 4;
+        GameInfo.BoostCount = 5;
+        Tap("Bottom Bar/Next Button");
+        Host.Run(2f);
+        PlayBoss(5);
+        Assert.Equal(3, SackCounter.instance.SackCount);
+
+        Host.Press(KeyCode.RightArrow);
+        RideUntil(() => Car.instance.transform.position.x > 240f);
+        for (int i = 0; i < 5; i++)
+        {
+            Host.Press(KeyCode.DownArrow);
+            ModesSession.Ride(Host.FrameTime);
+            Host.Release(KeyCode.DownArrow);
+            ModesSession.Ride(0.3f);
+        }
+        Race();
+        Assert.False(GameManager.IsDead);
+        Assert.True(PlayerProgression.Episodes[4].BossBeaten);
     }
 
     [Fact]
