@@ -6,7 +6,7 @@ public partial class AiBossBase
 	/// Casts from position along direction and moves position onto the first terrain hit. On a
 	/// miss position is left as it was.
 	/// </summary>
-	bool DoRayForLand(Vector3 direction, int distance, ref Vector3 position)
+	internal static bool DoRayForLand(Vector3 direction, int distance, ref Vector3 position)
 	{
 		RaycastHit2D[] ray = Physics2D.RaycastAll(position, direction, distance);
 		for(int i = 0; i < ray.Length; i++)

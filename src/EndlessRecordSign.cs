@@ -11,12 +11,10 @@ public class EndlessRecordSign : MonoBehaviour {
 	private float previousRecord;
 	private bool spawnedToRoad;
 	private float offset = 20f;
-	private float spawningDistance;
 	
 	void Start()
 	{
         Car = FindObjectOfType<Car>().transform;
-		spawningDistance = offset * 10f;
 		
 		previousRecord = GameInfo.CurrentEpisodeData.EndlessScore;
 		

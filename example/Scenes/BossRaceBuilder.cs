@@ -7,29 +7,13 @@ using static Scenes;
 
 public static class BossRaceBuilder
 {
-    // The hill's length and the finish block's width: RalvarexGenerator.Length is their sum.
+    // The hill's length; the finish block after it is the game scene's.
     private const int HillLength = 300;
-    private const int FinishWidth = 20;
 
     public static void Build()
     {
         Scenes.Print("Boss race of " + GameInfo.CurrentEpisodeData.Code);
-
-        GameObject course = new GameObject("Course");
-        course.AddComponent<RalvarexGenerator>();
-        HillGenerator2000 hill = Child(course, "Hill").AddComponent<HillGenerator2000>();
-        hill.Length = HillLength;
-        hill.Height = 0.01f;
-        hill.Scale = 20;
-        GameObject finishBlock = Child(course, "Finish Line Block");
-        finishBlock.AddComponent<FinishLineBlock>().Width = FinishWidth;
-        GameObject finishLine = Child(finishBlock, "Finish Line");
-        finishLine.transform.localPosition = new Vector3(2, 6, 0);
-        BoxCollider2D line = finishLine.AddComponent<BoxCollider2D>();
-        line.isTrigger = true;
-        line.size = new Vector2(1, 12);
-        finishLine.AddComponent<FinishLine>();
-
+        GameSceneBuilder.Hill(HillLength);
         Boss();
     }
 

@@ -297,21 +297,28 @@ public static class GameSceneBuilder
     // Course
     // ---------------------------------------------------------------
 
-    // A gentle hill from x 0 and the flat finish block; the objects on the hill keep their places,
-    // as it starts where the generator stands. The tutorial's course has its lessons on it instead.
-    private static void Course()
+    // A gentle hill of the given length from x 0 and the flat finish block with its line, for a
+    // checkpoint and a boss race; the hill is returned to stand the course's objects on.
+    public static GameObject Hill(int length)
     {
         GameObject course = new GameObject("Course");
         course.AddComponent<RalvarexGenerator>();
         GameObject hill = Child(course, "Hill");
         HillGenerator2000 hillBlock = hill.AddComponent<HillGenerator2000>();
-        hillBlock.Length = HillLength;
+        hillBlock.Length = length;
         hillBlock.Height = 0.01f;
         hillBlock.Scale = 20;
         GameObject finishBlock = Child(course, "Finish Line Block");
         finishBlock.AddComponent<FinishLineBlock>().Width = FinishWidth;
         Trigger<FinishLine>(finishBlock, "Finish Line", 2, 1, 12);
+        return hill;
+    }
 
+    // The objects on the hill keep their places, as it starts where the generator stands. The
+    // tutorial's course has its lessons on it instead.
+    private static void Course()
+    {
+        GameObject hill = Hill(HillLength);
         GameObject tokens = Child(hill, "Reusable Token Stack");
         if (GameInfo.Tutorial)
         {
@@ -379,10 +386,6 @@ public static class GameSceneBuilder
     // Helpers
     // ---------------------------------------------------------------
 
-
-
-
-
     // An in-level button: the remote's Enter clicks it, its tag tells what it does.
     private static GameObject AddButton(GameObject parent, string name, string tag)
     {
@@ -398,6 +401,4 @@ public static class GameSceneBuilder
     {
         AddSprite(Child(AddButton(parent, name, tag), sprite), "Disabled");
     }
-
-
 }

@@ -25,46 +25,42 @@ namespace PelvoNia.JSON
 			values[key] = value;
 		}
 
+		// A missing key logs an error, with what was asked for, and gives null.
+		private JSONValue Get(string key, string asked)
+		{
+			JSONValue value;
+			if (!values.TryGetValue(key, out value))
+			{
+				Debug.LogError(key + asked + " == null");
+			}
+			return value;
+		}
+
 		/// <summary>
-		/// A missing key logs an error and gives an empty string.
+		/// A missing key gives an empty string.
 		/// </summary>
 		public string GetString(string key)
 		{
-			JSONValue value;
-			if (!values.TryGetValue(key, out value))
-			{
-				Debug.LogError(key + "(string) == null");
-				return string.Empty;
-			}
-			return value.Str;
+			JSONValue value = Get(key, "(string)");
+			return value == null ? string.Empty : value.Str;
 		}
 
 		/// <summary>
-		/// A missing key logs an error and gives NaN.
+		/// A missing key gives NaN.
 		/// </summary>
 		public double GetNumber(string key)
 		{
-			JSONValue value;
-			if (!values.TryGetValue(key, out value))
-			{
-				Debug.LogError(key + " == null");
-				return double.NaN;
-			}
-			return value.Number;
+			JSONValue value = Get(key, "");
+			return value == null ? double.NaN : value.Number;
 		}
 
 		/// <summary>
-		/// A missing key logs an error and gives false.
+		/// A missing key gives false.
 		/// </summary>
 		public bool GetBoolean(string key)
 		{
-			JSONValue value;
-			if (!values.TryGetValue(key, out value))
-			{
-				Debug.LogError(key + "(bool) == null");
-				return false;
-			}
-			return value.Kind == JsonValueKind.True;
+			JSONValue value = Get(key, "(bool)");
+			return value != null && value.Kind == JsonValueKind.True;
 		}
 
 		/// <summary>
