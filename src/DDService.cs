@@ -114,6 +114,7 @@ public class DDService
             if (!PlayerProgression.Characters[2].Bought)
             {
                 PlayerProgression.Characters[2].Bought = true;
+                StatsCounter_Menu.instance.AddCharacterCount();
                 GameInfo.CurrentCharacter = PlayerProgression.Characters[2];
                 PlayerProgression.LastActiveCharacter = 2;
                 PlayerProgression.EventsBought[2] = true;

@@ -1398,6 +1398,8 @@ public class MenuEvents : MonoBehaviour
 					GameInfo.CurrentVehicle = PlayerProgression.Vehicles[7];
 					PlayerProgression.LastActiveVehicle = 7;
 					
+					if (!PlayerProgression.Characters[2].Bought)
+						StatsCounter_Menu.instance.AddCharacterCount();
 					PlayerProgression.Characters[2].Bought = true;
 					GameInfo.CurrentCharacter = PlayerProgression.Characters[2];
 					PlayerProgression.LastActiveCharacter = 2;

@@ -123,8 +123,10 @@ public class RewardsTests : MenuJobTest
         Assert.True(GameInfo.CurrentVehicle.Bought);
         Assert.NotNull(GameObject.Find("Event_Panel/Event_contents/event_content_panda/text_bought"));
 
+        int drivers = PlayerProgression.Stats.CharacterCount;
         Tap("Event_Panel/Tabs/tab_3");
         Tap("Event_Panel/Event_contents/event_content_f1");
+        Assert.Equal(drivers + 1, PlayerProgression.Stats.CharacterCount);
         Restart();
         Host.LoadScene((int)Enums.Scene.Menu);
         Assert.Same(PlayerProgression.Vehicles[7], GameInfo.CurrentVehicle);
