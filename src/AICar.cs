@@ -138,7 +138,7 @@ public class AiCar : MonoBehaviour
         rigidbody2D.centerOfMass = centerOfMass.transform.localPosition;
         AiCarInfo.RPM = tireRigidBody2D.angularVelocity;
         AiCarInfo.Speed = myRigidBody2D.velocity.magnitude;
-        if (!GameManager.IsPaused || !GameManager.IsDead)
+        if (!GameManager.IsPaused && !GameManager.IsDead)
         {
             if (Direction != 0f)
             {

@@ -62,7 +62,7 @@ public partial class AiBossBase : MonoBehaviour
 				SomePos.y += 20;
 				if(DoRayForLand(Vector3.down, 1000, ref SomePos) == false)
 				{
-					DoRayForLand(Vector3.down, 1000, ref SomePos);
+					DoRayForLand(Vector3.up, 1000, ref SomePos);
 				}
 				transform.position = SomePos;
 				warping = false;
@@ -205,7 +205,7 @@ public partial class AiBossBase : MonoBehaviour
 				{
 					carController.Direction = 1;
 				}
-				else
+				else if(transform.rotation.eulerAngles.z > 20 && transform.rotation.eulerAngles.z < 120)
 				{
 					carController.Direction = -1;
 				}

@@ -50,7 +50,7 @@ public partial class AiBossBaseNew : MonoBehaviour
                 // where the car is.
                 if (DoRayForLand(Vector3.up, 800, ref position) == false)
                 {
-                    DoRayForLand(Vector3.up, 800, ref position);
+                    DoRayForLand(Vector3.down, 800, ref position);
                 }
 
                 transform.position = position;

@@ -29,6 +29,13 @@ public class BossDialog : MonoBehaviour
     public List<RewardIcon> RewardIcons;
 
     private List<GameObject> CurrentIcons = new List<GameObject>();
+    private string rewardsText;
+
+    // The rewards label's own text, which the already-beaten message replaces.
+    private void Awake()
+    {
+        rewardsText = transform.FindChild("Rewards Text").GetComponent<TextMesh>().text;
+    }
 
     private void OnEnable()
     {
@@ -60,6 +67,7 @@ public class BossDialog : MonoBehaviour
             }
             else
             {
+                transform.FindChild("Rewards Text").GetComponent<TextMesh>().text = rewardsText;
                 SelectReward();
             }
         }
@@ -69,16 +77,9 @@ public class BossDialog : MonoBehaviour
             NotAvailableContainer.SetActive(true);
             AvailableContainer.SetActive(false);
 
-            // Each unmet requirement hides its own tick icon, and both can be hidden at once.
-            if (!GameInfo.CurrentCheckpointData.Unlocked)
-            {
-                LevelOkIcon.enabled = false;
-            }
-
-            if (GameInfo.CurrentEpisodeData.GetStarsUnlocked() < GameInfo.CurrentEpisodeData.BossStarRequirements)
-            {
-                StarOkIcon.enabled = false;
-            }
+            // Each tick icon shows whether its own requirement is met, and both can be hidden at once.
+            LevelOkIcon.enabled = GameInfo.CurrentCheckpointData.Unlocked;
+            StarOkIcon.enabled = GameInfo.CurrentEpisodeData.GetStarsUnlocked() >= GameInfo.CurrentEpisodeData.BossStarRequirements;
 
 
             // Rewards are still laid out while locked, so they are visible before the boss can be

@@ -97,7 +97,7 @@ public class Button : MonoBehaviour
         // dragStart is in world space and is the origin Update measures distanceScrolled from.
         dragStart = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-        MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(dragStart);
+        MenuEvents.MouseWP = dragStart;
 
         isDragging = true;
         currentSize = new Vector3(originalSize.x, originalSize.y, originalSize.z);

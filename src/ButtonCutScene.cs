@@ -7,6 +7,8 @@ public class ButtonCutScene : ButtonHandler
 	/// </summary>
 	void OnMouseUpAsButton()
     {
+        Enabled = false;
+        collider2D.enabled = false;
         CurtainPanel.instance.Toggle();
 
         // Opened from the episode selector, the cut-scene continues into the game; from anywhere

@@ -121,7 +121,7 @@ public class ButtonMap_Menu : WindowToButtonMap
 			new ButtonInfo("Stats Panel/Achievements Container/Achievements Holder/Achievement Item10", -1f, -1f, true),
 			new ButtonInfo("Stats Panel/Achievements Container/Achievements Holder/Achievement Item11", -1f, -1.1f, true),
 			new ButtonInfo("Stats Panel/Achievements Container/Achievements Holder/Achievement Item12", -1f, -1.2f, true),
-			new ButtonInfo("Stats Panel/Achievements Container/Achievements Holder/Achievement Item13", -1f, -1.4f, true)
+			new ButtonInfo("Stats Panel/Achievements Container/Achievements Holder/Achievement Item13", -1f, -1.3f, true)
 		});
 
         // The top bar paths repeat from the main menu with smaller offsets, so moving one of those

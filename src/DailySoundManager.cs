@@ -66,8 +66,8 @@ public class DailySoundManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Fades the music out and releases it so the event does not keep playing after this object is
-    /// disabled.
+    /// Fades the music and the head-hit effect out and releases them so the events do not keep
+    /// playing after this object is disabled.
     /// </summary>
     void OnDisable()
     {
@@ -75,6 +75,12 @@ public class DailySoundManager : MonoBehaviour
         {
             music.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
             music.release();
+        }
+
+        if (headHit != null)
+        {
+            headHit.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+            headHit.release();
         }
     }
 

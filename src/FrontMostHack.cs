@@ -20,8 +20,10 @@ public class FrontMostHack : MonoBehaviour {
 
     void OnDisable()
     {
-        // Restores the position on disable, so the object reappears without the forward offset.
-        transform.localPosition = startPosition;
+        // Restores the position on disable, so the object reappears without the forward offset. An
+        // object that Set never moved stays where it is.
+        if (startPosition != Vector3.zero)
+            transform.localPosition = startPosition;
     }
 
     public void Set(bool value)

@@ -20,8 +20,6 @@ public class Hilight : MonoBehaviour
     void Start()
     {
         startSize = transform.localScale;
-        // The lower target is startSize minus MinSize, but line 534 compares the scale with
-        // MinSize itself. This only agrees for particular start scales.
         endSize = startSize + new Vector2(-MinSize, -MinSize);
         textItem = transform.GetComponentInChildren<TextMesh>();
 
@@ -36,8 +34,7 @@ public class Hilight : MonoBehaviour
         {
             transform.localScale = Vector2.SmoothDamp(transform.localScale, endSize, ref velocity, 0.2f);
 
-            // If the scale never gets within 0.01 of MinSize, it settles and stops pulsing.
-            if (transform.localScale.x <= MinSize + 0.01f)
+            if (transform.localScale.x <= endSize.x + 0.01f)
             {
                 shrinking = false;
             }

@@ -95,13 +95,13 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
       }
       else if (Mathf.Abs(translation) < 0.01f) {
           
-        if (mode == ScrollMode.Scroll)
+        if (mode == ScrollMode.Scroll || closestSnapPoint == null)
         {
             closestSnapPoint = GetClosestSnapPoint();
         }
 
         // Aims for the container position that puts the chosen snap point at world x = 0. In
-        // Button mode closestSnapPoint must already be set or this fails.
+        // Button mode the point a subclass has set is kept; a press clears it for the nearest.
         Vector3 temp2 = Vector3.SmoothDamp(ScrollTransform.transform.position,  ScrollTransform.transform.position - closestSnapPoint.transform.position, ref velocity, 0.1f);
 
         temp2.y = startPosition.y;
@@ -111,7 +111,7 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
         // This compares the new position with a target recomputed after the move, so it measures
         // how close to zero the snap point is.
         float temp = temp2.x - (ScrollTransform.transform.position - closestSnapPoint.transform.position).x;
-        if (temp < 0.05f)
+        if (Mathf.Abs(temp) < 0.05f)
         {
           OnStopMoving();
         }

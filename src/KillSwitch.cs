@@ -29,11 +29,13 @@ public class KillSwitch : MonoBehaviour
             if (inDeadZone && other.transform.parent.tag != "shipment")
             {
                 inDeadZone = false;
+                StopAllCoroutines();
             }
         }
     }
     /// <summary>
-    /// The car dies only if it is still inside when the delay ends, since leaving clears the flag.
+    /// The car dies only if it is still inside when the delay ends, since leaving clears the flag
+    /// and stops the countdown.
     /// The switch then turns itself off, so it fires once.
     /// </summary>
     IEnumerator waitToDie(float seconds)

@@ -77,11 +77,11 @@ public class LogoAnimation : MonoBehaviour
         public void Toggle()
     {
         isAnimating = true;
-        // Setting throwBack here skips the overshoot step, so the slide-in goes straight to
-        // startPosition.
-        throwBack = true;
-        // The animation runs for a fixed 3 seconds. Toggling again within that window schedules a
-        // second Flag, which flips visible twice.
+        // The slide-in overshoots below startPosition first.
+        throwBack = false;
+        // The animation runs for a fixed 3 seconds. Toggling again within that window restarts
+        // the count, so visible flips once.
+        CancelInvoke("Flag");
         Invoke("Flag", 3);
     }
 

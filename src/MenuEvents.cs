@@ -244,10 +244,9 @@ public class MenuEvents : MonoBehaviour
 
 	public void OnPlayButtonClicked(GameObject go)
 	{
-		// Busy-waits on the main thread until the SDK reports it is initialised; the frame freezes
-		// until then.
-		while(!VkSDKInit.mSdkInitializeFinished)
-		{}
+		// A tap before the SDK reports it is initialised does nothing; the player taps again.
+		if(!VkSDKInit.mSdkInitializeFinished)
+			return;
 
 		TalkingDataManager.Instance.EnterGame();
 

@@ -287,6 +287,10 @@ public class RadarScript : MonoBehaviour {
                 reverseTorch = true;
                 waterDrippingParticle.Play();
                 smallWaterSplashParticle.Play();
+                if (wateringCoroutine != null)
+                {
+                    StopCoroutine(wateringCoroutine);
+                }
                 wateringCoroutine = WateringTorch(3, 3);
                 StartCoroutine(wateringCoroutine);
                 break;
@@ -296,6 +300,10 @@ public class RadarScript : MonoBehaviour {
                 reverseTorch = true;
                 waterDrippingParticle.Play();
                 smallWaterSplashParticle.Play();
+                if (wateringCoroutine != null)
+                {
+                    StopCoroutine(wateringCoroutine);
+                }
                 wateringCoroutine = WateringTorch(2, 2);
                 StartCoroutine(wateringCoroutine);
                 break;
@@ -363,6 +371,10 @@ public class RadarScript : MonoBehaviour {
         if (GameManager.DynamiteRunning && !GameManager.IsDead)
         {
             reverseTorch = true;
+            if (wateringCoroutine != null)
+            {
+                StopCoroutine(wateringCoroutine);
+            }
             wateringCoroutine = WateringTorch(3, 5);
             StartCoroutine(wateringCoroutine);
 

@@ -37,7 +37,7 @@ public class ScoreBoardScroll : MonoBehaviour {
 	/* Сам скрол */
 	void Update () {
 		// Если меню скрола активно и есть жест(нажатие) + палец движется, то смещаем позицию
-		if (MenuEvents.IsScrolling && Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Moved) {
+		if (MenuEvents.IsScrolling && Input.touchCount > 0 && (Input.touches[0].phase == TouchPhase.Moved || Input.touches[0].phase == TouchPhase.Stationary)) {
 			Vector2 touchPosition = Input.GetTouch(0).position;
 			MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(touchPosition);
 			// The delta is taken against the point from the previous frame or from OnMouseDown.

@@ -61,7 +61,7 @@ public class SplashScene : MonoBehaviour
 				ProgressBar.transform.localScale = new Vector3(timer, 0.05f, 1f);
 			}
 			
-			yield return operation;
+			yield return null;
 		}
 	}
 }

@@ -50,7 +50,8 @@ public class TVMapScroll : MonoBehaviour
         // 0.25 s elapsed gives 0.5.
         animTime = DURATION_TIME * (Time.time - lastSilderTime);
         //动态盒体的位置
-        if (animTime < 1)
+        // The first frame past 1 still runs, so the holder lands on the target.
+        if (animTime - DURATION_TIME * Time.deltaTime < 1)
         {
             // Only X is changed; the new Vector3 keeps the current Y and sets Z to 0.
             Holder.transform.position = new Vector3(Mathf.SmoothStep(lastSilderX,

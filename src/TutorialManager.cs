@@ -159,10 +159,10 @@ public class TutorialManager : MonoBehaviour {
 				else
 				{
 					state.speed = -1;
-					state.time += Time.realtimeSinceStartup - lastRealTime;
+					state.time -= Time.realtimeSinceStartup - lastRealTime;
 
-					if (state.time > state.length)
-						state.time = 0.0f;
+					if (state.time < 0.0f)
+						state.time = state.length;
 				}
 			}
 			

@@ -899,7 +899,7 @@ public class UIManagerMenu : MonoBehaviour
 		AnimatorStateInfo animInfo = Background.transform.FindChild("Jean Todt/Base").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);
 		MainMenuPanel.transform.FindChild("Events_BUTTON/Events_BUTTON/Events_button").GetComponent<Animator>().Play(-544414380, 0, animInfo.normalizedTime);
 
-		if(GameInfo.PreviousWindow == Enums.Window.Game)
+		if(GameInfo.PreviousWindow == Enums.Window.Game || GameInfo.PreviousWindow == Enums.Window.Daily)
 		{
 			CurtainPanel.instance.Toggle();
 			Destroy(GameObject.Find("Car Deliverer"));

@@ -301,9 +301,9 @@ public class VkSDK : MonoBehaviour {
                 // 是否静音
                 if (jObject.ContainsKey(FC_SILENT))
                 {
-                    // The "gameSilent" value is applied as enabled, and it sets both sound effects
-                    // and music. MenuSoundManager.instance must exist by now.
-                    IsMusicEnabled = jObject.GetBoolean(FC_SILENT);
+                    // A silent game ("gameSilent" true) turns both sound effects and music off.
+                    // MenuSoundManager.instance must exist by now.
+                    IsMusicEnabled = !jObject.GetBoolean(FC_SILENT);
                     GameInfo.SFXEnabled = IsMusicEnabled;
                     MenuSoundManager.instance.ToggleSFX(Enums.Window.MainMenu);
                     GameInfo.MusicEnabled = IsMusicEnabled;
@@ -381,8 +381,8 @@ public class VkSDK : MonoBehaviour {
                 {
                     if (msCurrentPayEvent != null)
                     {
-                        // On success the second value is read from the errDesc key.
-                        msCurrentPayEvent(true, jObject.GetString(FC_ORDERNO), jObject.GetString(FC_ERR_DESC));
+                        // On success the last value is the SDK's own order number.
+                        msCurrentPayEvent(true, jObject.GetString(FC_ORDERNO), jObject.GetString(FC_SDK_ORDERNO));
                     }
                 }
                 break;

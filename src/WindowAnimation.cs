@@ -109,6 +109,22 @@ public class WindowAnimation : MonoBehaviour {
 		}
 	}
 
+	// A window closed before its second is up gives the back button back at once.
+	void OnDisable()
+	{
+		if (isAnimating)
+		{
+			if (MenuEvents.instance != null)
+			{
+				MenuEvents.instance.BackButtonDisabled = false;
+			}
+			else if (GameEvents.instance != null)
+			{
+				GameEvents.instance.BackButtonDisabled = false;
+			}
+		}
+	}
+
 	IEnumerator StopAnimating()
 	{					
 		yield return new WaitForSeconds(1);

@@ -13,7 +13,7 @@ public class takeScreenshot : MonoBehaviour {
 	    // Each press of P saves a PNG named with the date and time.
 	    if (Input.GetKeyDown("p"))
         {
-            string tiem = DateTime.Now.ToString("hh.mm.ss");
+            string tiem = DateTime.Now.ToString("HH.mm.ss");
             string currDate = DateTime.Now.ToString("yyyy-MM-dd");
             // The second argument is the supersize factor; 2 doubles the resolution.
             Application.CaptureScreenshot("Screenshot " + currDate + " at " +tiem + ".png", screenshotQuality);

@@ -49,7 +49,7 @@ namespace UnityEngine
 					return "standin";
 				case "pay":
 					if (PayAnswersPaid)
-						Send("{\"errCode\":500,\"orderNO\":\"" + args[1] + "\",\"errDesc\":\"standin-order-" + ++orders + "\"}");
+						Send("{\"errCode\":500,\"orderNO\":\"" + args[1] + "\",\"sdkOrderNO\":\"standin-order-" + ++orders + "\"}");
 					else
 						Send("{\"errCode\":501,\"orderNO\":\"\",\"errDesc\":\"unpaid\"}");
 					break;

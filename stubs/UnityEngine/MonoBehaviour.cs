@@ -59,7 +59,7 @@ namespace UnityEngine
 
 		public void StopCoroutine(IEnumerator routine) { Stop(null, routine); }
 
-		internal void StopAllCoroutines() { Stop(null, null); }
+		public void StopAllCoroutines() { Stop(null, null); }
 
 		void Stop(string methodName, IEnumerator routine)
 		{

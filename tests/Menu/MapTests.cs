@@ -66,6 +66,14 @@ public class MapTests : MenuJobTest
         Assert.Equal("0/10", Text("Boss Panel/Not Available Container/Star Cell/Star Text"));
         Assert.Equal("New car", Text("Boss Panel/Block Container/Reward Text Icon(Clone)/Reward Text"));
         Assert.Equal("5000", Text("Boss Panel/Block Container/Reward Value Icon(Clone)/Reward Text"));
+        Assert.False(Shown("Boss Panel/Not Available Container/Level Ok Icon"));
+        Tap("Boss Panel/Close Button");
+
+        // Each tick follows its own requirement when the dialog opens again.
+        PlayerProgression.Episodes[0].Checkpoints[5].Unlocked = true;
+        Tap(Map + "Checkpoint 6");
+        Assert.True(Shown("Boss Panel/Not Available Container/Level Ok Icon"));
+        Assert.False(Shown("Boss Panel/Not Available Container/Star Ok Icon"));
         Tap("Boss Panel/Close Button");
 
         foreach (CheckpointData checkpoint in PlayerProgression.Episodes[0].Checkpoints)
@@ -74,7 +82,14 @@ public class MapTests : MenuJobTest
             foreach (Objective objective in checkpoint.Objectives)
                 objective.Done = true;
         }
+        // A beaten boss says so in place of its rewards; an unbeaten one shows them again.
+        PlayerProgression.Episodes[0].BossBeaten = true;
         Tap(Map + "Checkpoint 6");
+        Assert.Equal("Boss already beaten", Text("Boss Panel/Rewards Text"));
+        Tap("Boss Panel/Close Button");
+        PlayerProgression.Episodes[0].BossBeaten = false;
+        Tap(Map + "Checkpoint 6");
+        Assert.NotEqual("Boss already beaten", Text("Boss Panel/Rewards Text"));
         Assert.Equal("1", Text("Boss Panel/Available Container/Play Button/Fuel Cost Text"));
         Tap("Boss Panel/Available Container/Play Button");
         Assert.Equal(9, PlayerProgression.Fuel);

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,34 @@ public class PlatformTests : MenuJobTest
         Tap("Exit Confirmation Dialog/Okay Button");
         Assert.Contains("exit", AndroidJavaClass.Calls);
         Assert.False(Host.QuitRequested);
+    }
+
+    [Fact]
+    public void PlayWaitsForTheSdkAndItsAnswersAreReadAsSent()
+    {
+        Host.LoadScene((int)Enums.Scene.Menu);
+        Host.Step(3);
+        PlayerProgression.TutorialCompleted = true;
+        // A tap on play before the SDK is up does nothing; the game does not stop for it.
+        VkSDKInit.mSdkInitializeFinished = false;
+        Task tap = Task.Run(() => Tap("Curtain/Content/Play Button"));
+        bool answered = tap.Wait(5000);
+        VkSDKInit.mSdkInitializeFinished = true;
+        Assert.True(answered);
+        Assert.NotEqual(Enums.Window.MainMenu, GameInfo.CurrentWindow);
+        Tap("Curtain/Content/Play Button");
+        Tap("Sign in Panel/Close Button");
+        Assert.Equal(Enums.Window.MainMenu, GameInfo.CurrentWindow);
+
+        // A silent game mutes the sound and the music.
+        GameObject.Find("/VkSdk").SendMessage("onFinish", "{\"errCode\":100,\"gameSilent\":true}");
+        Assert.False(GameInfo.MusicEnabled || GameInfo.SFXEnabled);
+
+        // A paid order hands on the SDK's own order number.
+        string sdkOrder = null;
+        AndroidJavaClass.PayAnswersPaid = true;
+        VkSDK.Instance.Pay((paid, order, sdkOrderNo) => sdkOrder = sdkOrderNo, "gem_60", "Gem 60", 6);
+        Assert.Equal("standin-order-1", sdkOrder);
     }
 
     [Fact]

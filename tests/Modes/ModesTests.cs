@@ -236,6 +236,10 @@ public class ModesTests : LevelTest
         Assert.Equal(Enums.Window.Dead, GameInfo.CurrentWindow);
         Assert.True(GameManager.IsDead);
         Assert.True(AiCar.instance.transform.position.x > Car.instance.transform.position.x);
+        // Once the player is dead the boss is driven no more.
+        float speed = AiCar.instance.rigidbody2D.velocity.x;
+        ModesSession.Ride(1f);
+        Assert.Equal(speed, AiCar.instance.rigidbody2D.velocity.x);
         Assert.Equal(0, PlayerProgression.Credits);
         Assert.False(PlayerProgression.Episodes[0].BossBeaten);
         Assert.False(PlayerProgression.Episodes[1].Available);
@@ -269,7 +273,7 @@ public class ModesTests : LevelTest
     }
 
     [Fact]
-    public void ATrickOnLandingPushesTheFusesTorchBack()
+    public void ATrickOnLandingPushesTheFusesTorchBackAndASecondTrickKeepsItWet()
     {
         OpenMap();
         GameInfo.SpringCount = 1;
@@ -283,6 +287,14 @@ public class ModesTests : LevelTest
         float x = torch.localPosition.x;
         ModesSession.Ride(1f);
         Assert.True(torch.localPosition.x < x);
+
+        // A second trick, as a flip on landing gives, keeps the torch wet for its own full time,
+        // past the first one's drying.
+        RadarScript.instance.PlayerTricks(0);
+        ModesSession.Ride(1f);
+        x = torch.localPosition.x;
+        ModesSession.Ride(3f);
+        Assert.Equal(x, torch.localPosition.x);
     }
 
     [Fact]
