@@ -146,7 +146,7 @@ public class AiCar : MonoBehaviour
                 {
                     // Airborne, any wheel off the ground, the car only gets spin torque in the
                     // drive direction, with no forward push.
-                    myRigidBody2D.AddTorque(carSettings.spinMultiplier * 3.14159274f * Direction, ForceMode2D.Force);
+                    myRigidBody2D.AddTorque(carSettings.spinMultiplier * Mathf.PI * Direction, ForceMode2D.Force);
                 }
                 else
                 {
@@ -159,13 +159,13 @@ public class AiCar : MonoBehaviour
 
                     // Counter-torque grows with horizontal velocity. Stabilizer values are
                     // negative.
-                    rigidbody2D.AddTorque(carSettings.stabilizer * 3.14159274f * myRigidBody2D.velocity.x * 0.0125f, ForceMode2D.Force);
+                    rigidbody2D.AddTorque(carSettings.stabilizer * Mathf.PI * myRigidBody2D.velocity.x * 0.0125f, ForceMode2D.Force);
                 }
             }
             if (IsFarting)
             {
                 myRigidBody2D.AddForce(transform.right * 500f + Vector3.up * 350f);
-                myRigidBody2D.AddTorque(carSettings.spinMultiplier * 3.14159274f * Direction * 0.5f, ForceMode2D.Force);
+                myRigidBody2D.AddTorque(carSettings.spinMultiplier * Mathf.PI * Direction * 0.5f, ForceMode2D.Force);
             }
             if (Direction > 0f)
             {

@@ -256,7 +256,7 @@ public class Car : MonoBehaviour
             {
                 // With a wheel off the ground the pedals only turn the car: gas tips it back,
                 // brake tips it forward.
-                myRigidBody2D.AddTorque(carSettings.spinMultiplier * 3.14159274f * Direction, ForceMode2D.Force);
+                myRigidBody2D.AddTorque(carSettings.spinMultiplier * Mathf.PI * Direction, ForceMode2D.Force);
             }
             else
             {
@@ -264,7 +264,7 @@ public class Car : MonoBehaviour
                 // so faster gives none.
                 float speedMod = Mathf.Lerp(carSettings.speedMultiplier, 0f, Mathf.Abs(myRigidBody2D.velocity.x) / carSettings.speedMultiplier);
                 myRigidBody2D.AddForce(Vector2.right * Direction * speedMod);
-                myRigidBody2D.AddTorque(carSettings.stabilizer * 3.14159274f * myRigidBody2D.velocity.x * 0.0125f, ForceMode2D.Force);
+                myRigidBody2D.AddTorque(carSettings.stabilizer * Mathf.PI * myRigidBody2D.velocity.x * 0.0125f, ForceMode2D.Force);
             }
         }
 
