@@ -28,11 +28,11 @@ public partial class AiBossBase : MonoBehaviour
 
 		// Episodes 4 and 5 use shorter warp thresholds, so the boss stays closer to the player
 		// there.
-		if(GameInfo.CurrentEpisode == 4)
+		if(GameInfo.CurrentEpisode == (int)Enums.Episode.Communism)
 		{
 			warpDistance = CommunismWarpDistance;
 		}
-		else if(GameInfo.CurrentEpisode == 5)
+		else if(GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
 		{
 			warpDistance = EscobarWarpDistance;
 		}
@@ -87,7 +87,7 @@ public partial class AiBossBase : MonoBehaviour
 		// behind.
 		distanceToPlayer = carController.transform.position.x - playerController.gameObject.transform.position.x;
 
-		if(GameInfo.CurrentEpisode == 4)
+		if(GameInfo.CurrentEpisode == (int)Enums.Episode.Communism)
 		{
 			// While behind, the body goes on the AiFrame layer and returns to Default once more
 			// than 10 units ahead. The gap between 0 and 10 keeps the layer from flickering.
@@ -122,7 +122,7 @@ public partial class AiBossBase : MonoBehaviour
 			else
 				speedMultiplier = 1f;
 		}
-		else if(GameInfo.CurrentEpisode == 5)
+		else if(GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
 		{
 			if(distanceToPlayer < -10)
 			{
@@ -162,7 +162,7 @@ public partial class AiBossBase : MonoBehaviour
 			}
 			else
 			{
-				if(GameInfo.CurrentEpisode == 5)
+				if(GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
 				{
 					// In episode 5, while more than 10 units behind, the boss and the Harvester
 					// use the Default layer and drive forward. Once closer than 6 units they

@@ -33,7 +33,7 @@ public class FinishLine : MonoBehaviour {
 						if(GameInfo.Tutorial) GameEvents.instance.FinishTutorial();
 						else if(!GameInfo.BossBattle) GameEvents.instance.FinishLevel(transform);
 						// Episode 5 also needs the collected sacks checked before a win.
-						else if(GameInfo.CurrentEpisode == 5) EscobarFinish();
+						else if(GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar) EscobarFinish();
 						else GameEvents.instance.FinishEpisode(true);
 						return;
 					}
