@@ -425,7 +425,7 @@ public class GameEvents : MonoBehaviour
         }
 
         // The next checkpoint unlocks once any objective of this one is done.
-        if (currentData.Objectives.Any(item => { bool a = true; return item.Done == a; }) && nextData != null)
+        if (currentData.Objectives.Any(item => item.Done) && nextData != null)
         {
             nextData.Unlocked = true;
         }
