@@ -321,9 +321,9 @@ public class TutorialManager : MonoBehaviour {
 			states.Add(state);
 		}
 		
-		foreach (AnimationState state2 in arrow.transform.GetChild(0).animation)
+		foreach (AnimationState arrowState in arrow.transform.GetChild(0).animation)
 		{
-			states.Add(state2);
+			states.Add(arrowState);
 		}
 		
 		StartCoroutine(GameManager.TimeStop());
@@ -350,9 +350,9 @@ public class TutorialManager : MonoBehaviour {
 			states.Add(state);
 		}
 		
-		foreach (AnimationState state2 in arrow.transform.GetChild(0).animation)
+		foreach (AnimationState arrowState in arrow.transform.GetChild(0).animation)
 		{
-			states.Add(state2);
+			states.Add(arrowState);
 		}
 		
 		StartCoroutine(GameManager.TimeStop());
