@@ -82,10 +82,9 @@ public class AchievementItem : MonoBehaviour {
 	protected IEnumerator SetDescriptionText(int requirement){
 		yield return new WaitForSeconds(0.125f);
 		TextMesh descriptionText = transform.FindChild("Achievement Description Text").GetComponent<TextMesh>();
-		string tmp = descriptionText.text;
 		// WordToReplace then holds the number written, so a later refresh swaps that number
 		// instead of the placeholder.
-		descriptionText.text = tmp.Replace(WordToReplace, requirement.ToString());
+		descriptionText.text = descriptionText.text.Replace(WordToReplace, requirement.ToString());
 		WordToReplace = requirement.ToString();
 	}
 
