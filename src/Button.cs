@@ -310,30 +310,29 @@ public class Button : MonoBehaviour
             else if (collider2D.CompareTag("daily_challenge_button"))
             {
                 string nextDailyChallengeString = PlayerPrefs.GetString("NextDailyChallenge");
-                DateTime res;
-                // When the stored value is missing or cannot be parsed, res stays
+                DateTime nextDailyChallenge;
+                // When the stored value is missing or cannot be parsed, nextDailyChallenge stays
                 // DateTime.MinValue, so the challenge counts as ready.
-                DateTime.TryParse(nextDailyChallengeString, out res);
-                var compRes  = DateTime.Now.CompareTo(res); 
-                if (compRes > 0)
+                DateTime.TryParse(nextDailyChallengeString, out nextDailyChallenge);
+                if (DateTime.Now.CompareTo(nextDailyChallenge) > 0)
                 {
                     Debug.Log("Daily");
                     // The next opening is one day after this tap, not after the previous due time.
-                    res = DateTime.Now.AddDays(1);
+                    nextDailyChallenge = DateTime.Now.AddDays(1);
                     // Stored with the current culture's format, and read back with the same
                     // culture by TryParse.
-                    PlayerPrefs.SetString("NextDailyChallenge", res.ToString());
+                    PlayerPrefs.SetString("NextDailyChallenge", nextDailyChallenge.ToString());
                     PlayerPrefs.Save();
                     MenuEvents.instance.OnDailyChallengeButtonClicked();
 
-                    Debug.Log(res.Subtract(DateTime.Now).TotalSeconds + " To next daily open");
+                    Debug.Log(nextDailyChallenge.Subtract(DateTime.Now).TotalSeconds + " To next daily open");
                     // Hides the daily challenge parent once it has been used.
                     transform.parent.gameObject.SetActive(false);
                 }
                 else
                 {
                     // Seconds is only the seconds part of the remaining time, not the total wait.
-                    Debug.Log("Not Ready yet" + res.Subtract(DateTime.Now).Seconds);
+                    Debug.Log("Not Ready yet" + nextDailyChallenge.Subtract(DateTime.Now).Seconds);
                 }
             }
             else if (collider2D.CompareTag("use_gems_button"))
