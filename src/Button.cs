@@ -187,9 +187,7 @@ public class Button : MonoBehaviour
                 MenuEvents.instance.OnExitButtonClick();
             else if (collider2D.CompareTag("more_games_button"))
             {
-                string newURL = string.Empty;
-                newURL = "market://search?q=pub:Bellaria Games";
-                Application.OpenURL(newURL);
+                Application.OpenURL("market://search?q=pub:Bellaria Games");
             }
             else if (collider2D.CompareTag("privacy_button"))
                 Application.OpenURL("http://www.game-studio.example/privacypolicy.html");
