@@ -81,15 +81,15 @@ public class ButtonHandler : MonoBehaviour
 
     protected ButtonInfo GetClosestButton(List<ButtonInfo> _buttoninfo)
     {
-        float _distance = 500;
+        float closestDistance = 500;
         ButtonInfo _closestinfo = buttonInfo;
         foreach (ButtonInfo info in _buttoninfo)
         {
-			float __distance = (info.x - buttonInfo.x) * (info.x - buttonInfo.x) + (info.y - buttonInfo.y) * (info.y - buttonInfo.y);
-            if (__distance < _distance)
+			float distance = (info.x - buttonInfo.x) * (info.x - buttonInfo.x) + (info.y - buttonInfo.y) * (info.y - buttonInfo.y);
+            if (distance < closestDistance)
             {
                 _closestinfo = info;
-                _distance = __distance;
+                closestDistance = distance;
             }
         }   
         return _closestinfo;
