@@ -11,7 +11,7 @@ public class Credit_scroll_ingame : MonoBehaviour
 
 	List<PurchaseItem> purchaseItems;
 	public GameObject Holder;
-	Vector3 _transform;
+	Vector3 itemPosition;
 	
 	void setItems () {
 		
@@ -30,12 +30,12 @@ public class Credit_scroll_ingame : MonoBehaviour
 			if(index < Holder.transform.childCount) {
 
 				item = Holder.transform.GetChild(index).gameObject;
-				_transform = item.transform.position;
+				itemPosition = item.transform.position;
 			} else {
 				item = Instantiate(Holder.transform.GetChild(Holder.transform.childCount -1).gameObject) as GameObject;
-				_transform += new Vector3(2.8f, 0f, 0f);
+				itemPosition += new Vector3(2.8f, 0f, 0f);
 				item.transform.parent = Holder.transform;
-				item.transform.position = _transform;
+				item.transform.position = itemPosition;
 			}
 			
 			item.SetActive(true);
