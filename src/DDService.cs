@@ -153,10 +153,8 @@ public class DDService
     {
         if (flag)
         {
-            DateTime currentDateTime = DateTime.Now;
-            TimeSpan difference = currentDateTime.Subtract(PlayerProgression.NextInGameShareRewardRefreshTime);
-            bool flag2 = difference.TotalSeconds > 0;
-            if (flag2)
+            TimeSpan difference = DateTime.Now.Subtract(PlayerProgression.NextInGameShareRewardRefreshTime);
+            if (difference.TotalSeconds > 0)
             {
                 DateTime dt = DateTime.Now.AddDays(1);
                 PlayerProgression.NextInGameShareRewardRefreshTime = new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
