@@ -203,7 +203,6 @@ public class EpisodePanel : MonoBehaviour {
     GameObject GetCheckpointObject(int episode, int checkpoint)
     {
         // Episode and checkpoint are 1-based and map to child order under Map Holder.
-        GameObject cobj = transform.FindChild("Map Holder").GetChild(episode - 1).GetChild(checkpoint - 1).gameObject;
-        return cobj;
+        return transform.FindChild("Map Holder").GetChild(episode - 1).GetChild(checkpoint - 1).gameObject;
     }
 }
