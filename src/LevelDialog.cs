@@ -119,16 +119,16 @@ public class LevelDialog : MonoBehaviour {
         // blanked.
         if (GameInfo.CurrentCheckpointData.BestTime != 0)
         {
-            ((Translatable)BestTimeText.GetComponent<Translatable>()).SetText("UI.BestTime", string.Empty);
-            ((TextMesh)BestTimeNumber.GetComponent<TextMesh>()).text = GameInfo.CurrentCheckpointData.BestTime.GetClockFormat(Enums.ClockFormat.WatchClock);
+            BestTimeText.GetComponent<Translatable>().SetText("UI.BestTime", string.Empty);
+            BestTimeNumber.GetComponent<TextMesh>().text = GameInfo.CurrentCheckpointData.BestTime.GetClockFormat(Enums.ClockFormat.WatchClock);
         }
         else
         {
-            ((Translatable)BestTimeText.GetComponent<Translatable>()).SetText(string.Empty, string.Empty);
-            ((TextMesh)BestTimeNumber.GetComponent<TextMesh>()).text = string.Empty;
+            BestTimeText.GetComponent<Translatable>().SetText(string.Empty, string.Empty);
+            BestTimeNumber.GetComponent<TextMesh>().text = string.Empty;
         }
 
-        ((TextMesh)NumberText.GetComponent<TextMesh>()).text = GameInfo.CurrentCheckpoint.ToString();
+        NumberText.GetComponent<TextMesh>().text = GameInfo.CurrentCheckpoint.ToString();
 
         GameObject FuelCostText = transform.FindChild("Play Button/Play Checkpoint Sprite/Fuel Cost Text").gameObject;
         GameObject FuelIcon = transform.FindChild("Play Button/Play Checkpoint Sprite/Fuel Icon").gameObject;
@@ -136,7 +136,7 @@ public class LevelDialog : MonoBehaviour {
         // With unlimited fuel the cost text and fuel icon are hidden instead of showing a number.
         if (!PlayerProgression.UnlimitedFuel)
         {
-            ((TextMesh)FuelCostText.GetComponent<TextMesh>()).text = GameInfo.CurrentEpisodeData.FuelCost.ToString();
+            FuelCostText.GetComponent<TextMesh>().text = GameInfo.CurrentEpisodeData.FuelCost.ToString();
         }
         else
         {

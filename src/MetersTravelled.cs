@@ -28,7 +28,7 @@ public class MetersTravelled : Achievement {
 
 	public override float Amount {
 		get {
-			return (float) PlayerProgression.Stats.MetersTravelled;
+			return PlayerProgression.Stats.MetersTravelled;
 		}
 	}
 	
