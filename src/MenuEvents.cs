@@ -852,8 +852,7 @@ public class MenuEvents : MonoBehaviour
 		}
 		GameInfo.CarPrefab.GetComponent<UpgradeGraphics>().UpdateParts(GameInfo.CurrentVehicle);
 		
-		ShowCarSetting temp = GameObject.Find("show_car_settings").GetComponent<ShowCarSetting>();
-		temp.refresh();
+		GameObject.Find("show_car_settings").GetComponent<ShowCarSetting>().refresh();
 		
 		// The max-upgrade count is recorded every time a click leaves the vehicle at max, not only
 		// on the first time.
@@ -895,8 +894,7 @@ public class MenuEvents : MonoBehaviour
 			GameInfo.CarPrefab.GetComponent<UpgradeGraphics>().UpdateParts(GameInfo.CurrentVehicle);
 			UIManagerMenu.instance.UpdateStats();
 
-			ShowCarSetting temp = GameObject.Find("show_car_settings").GetComponent<ShowCarSetting>();
-			temp.refresh();
+			GameObject.Find("show_car_settings").GetComponent<ShowCarSetting>().refresh();
 
 			if(PlayerProgression.Vehicles[index].MaxUpgrade) {
 				StatsCounter_Menu.instance.AddMaxUpgrade();
