@@ -27,8 +27,8 @@ public class HilightRotator : MonoBehaviour
         {
             // SmoothDampAngle takes the short way across 0/360, so the swing goes through 0 and
             // not the long way round.
-            float temp = Mathf.SmoothDampAngle(transform.eulerAngles.z, target, ref velocity, 0.15f);
-            transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, temp);
+            float angle = Mathf.SmoothDampAngle(transform.eulerAngles.z, target, ref velocity, 0.15f);
+            transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, angle);
 
             // The < 180 and > 180 checks tell the positive side from the wrapped negative side,
             // because eulerAngles.z is always in [0, 360).
@@ -41,8 +41,8 @@ public class HilightRotator : MonoBehaviour
         {
             // Both directions share one velocity, which carries the momentum over when the target
             // flips.
-            float temp = Mathf.SmoothDampAngle(transform.eulerAngles.z, target2, ref velocity, 0.15f);
-            transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, temp);
+            float angle = Mathf.SmoothDampAngle(transform.eulerAngles.z, target2, ref velocity, 0.15f);
+            transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, angle);
 
             if (transform.eulerAngles.z > 180f && transform.eulerAngles.z <= target2 + 0.01f)
             {

@@ -80,11 +80,10 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
          (MenuEvents.IsHorizontalScrolling && Input.touchCount > 0 && (Input.touches[0].phase == TouchPhase.Began || Input.touches[0].phase == TouchPhase.Moved)))
         {
         Vector2 p = Input.GetTouch(0).position;
-        Vector3 temp = p;
 
         OnStartMoving();
 
-        MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(temp);
+        MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(p);
         // Moves the container by the world-space finger movement since the last frame.
         translation = MenuEvents.MouseWP.x - MenuEvents.OldMouseWP.x;
         closestSnapPoint = null;
@@ -102,16 +101,16 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
 
         // Aims for the container position that puts the chosen snap point at world x = 0. In
         // Button mode the point a subclass has set is kept; a press clears it for the nearest.
-        Vector3 temp2 = Vector3.SmoothDamp(ScrollTransform.transform.position,  ScrollTransform.transform.position - closestSnapPoint.transform.position, ref velocity, 0.1f);
+        Vector3 newPosition = Vector3.SmoothDamp(ScrollTransform.transform.position,  ScrollTransform.transform.position - closestSnapPoint.transform.position, ref velocity, 0.1f);
 
-        temp2.y = startPosition.y;
-        temp2.z = startPosition.z;
-        ScrollTransform.transform.position = temp2;
+        newPosition.y = startPosition.y;
+        newPosition.z = startPosition.z;
+        ScrollTransform.transform.position = newPosition;
 
         // This compares the new position with a target recomputed after the move, so it measures
         // how close to zero the snap point is.
-        float temp = temp2.x - (ScrollTransform.transform.position - closestSnapPoint.transform.position).x;
-        if (Mathf.Abs(temp) < 0.05f)
+        float offset = newPosition.x - (ScrollTransform.transform.position - closestSnapPoint.transform.position).x;
+        if (Mathf.Abs(offset) < 0.05f)
         {
           OnStopMoving();
         }
@@ -155,9 +154,8 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
         // jump.
         MenuEvents.IsHorizontalScrolling = true;
         Vector2 p = Input.mousePosition;
-        Vector3 temp = p;
 
-      MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(temp);
+      MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(p);
         MenuEvents.OldMouseWP = MenuEvents.MouseWP;
 
       closestSnapPoint = null;
@@ -187,11 +185,11 @@ public class HorizontalScroll<T> : MonoBehaviour where T : HorizontalScroll<T> {
       {
         // Distance is measured to the world origin, because snapping brings the chosen point to x
         // = 0.
-        float temp = Vector2.Distance(go.transform.position, Vector2.zero);
+        float distance = Vector2.Distance(go.transform.position, Vector2.zero);
 
-        if(temp < closestDistance)
+        if(distance < closestDistance)
         {
-          closestDistance = temp;
+          closestDistance = distance;
           retVal = go;
         }
       }
