@@ -11,7 +11,7 @@ public class FuelNotification : MonoBehaviour {
     Vector2 velocity2;
     TextMesh textItem = null;
 
-    bool shrinking = true;
+    bool growing = true;
 
     // Use this for initialization
     void Start() {
@@ -31,7 +31,7 @@ public class FuelNotification : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (shrinking)
+        if (growing)
         {            
             transform.localScale = Vector2.SmoothDamp(transform.localScale, endSize, ref velocity, 0.15f);
 
@@ -39,7 +39,7 @@ public class FuelNotification : MonoBehaviour {
             // otherwise one phase may never finish.
             if (transform.localScale.x > 1.095f)
             {
-                shrinking = false;
+                growing = false;
             }
         }
         else
@@ -48,7 +48,7 @@ public class FuelNotification : MonoBehaviour {
 
             if (transform.localScale.x < 0.95f)
             {
-                shrinking = true;
+                growing = true;
             }
         }
     }

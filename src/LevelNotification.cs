@@ -12,7 +12,7 @@ public class LevelNotification : MonoBehaviour {
 
     public static bool needShrinking = false;
 
-    bool shrinking = true;
+    bool growing = true;
 
 	// Use this for initialization
 	void Start () {
@@ -28,14 +28,14 @@ public class LevelNotification : MonoBehaviour {
 
         if(needShrinking)
         {
-            if (shrinking)
+            if (growing)
             {
                 transform.localScale = Vector2.SmoothDamp(transform.localScale, endSize, ref velocity, 0.3f);
                 // The direction flips 0.1 short of the target, because SmoothDamp only approaches
                 // it. The return leg uses a tighter 0.01 margin.
                 if (transform.localScale.x > endSize.x - 0.1f)
                 {
-                    shrinking = false;
+                    growing = false;
                 }
             }
             else
@@ -43,7 +43,7 @@ public class LevelNotification : MonoBehaviour {
                 transform.localScale = Vector2.SmoothDamp(transform.localScale, startSize, ref velocity2, 0.3f);
                 if (transform.localScale.x < startSize.x + 0.01f)
                 {
-                    shrinking = true;
+                    growing = true;
                 }
             }
             
