@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class VerticalScroll : MonoBehaviour {
 
-	Vector3 useless;
+	Vector3 snapVelocity;
 
 	public GameObject ScrollCamera;
 
@@ -72,13 +72,13 @@ public class VerticalScroll : MonoBehaviour {
 			
 			translation = 0;
 			// Both snaps share one SmoothDamp velocity and a 0.2 s smoothing time.
-			Target.position = Vector3.SmoothDamp(Target.position, TopSnap.position, ref useless, 0.2f);
+			Target.position = Vector3.SmoothDamp(Target.position, TopSnap.position, ref snapVelocity, 0.2f);
 		}
 		else if (Target.position.y < BottomSnap.position.y )
 		{			
 
 			translation = 0;
-			Target.position = Vector3.SmoothDamp(Target.position, BottomSnap.position, ref useless, 0.2f);
+			Target.position = Vector3.SmoothDamp(Target.position, BottomSnap.position, ref snapVelocity, 0.2f);
 		}
 	}
 	
