@@ -247,7 +247,7 @@ public class UIManagerMenu : MonoBehaviour
 	{
 		// The shop tutorial is shown only if it is not completed and has not been started in this
 		// session.
-		if(!PlayerProgression.ShopTutorialCompleted && GameInfo.TutorialShop == 0)
+		if(!PlayerProgression.ShopTutorialCompleted && GameInfo.TutorialShop == Enums.TutorialShopState.Tuning)
 		{
 			TutorialShopManager.instance.ShowTutorial();
 		}	
