@@ -665,8 +665,7 @@ public class UIManagerMenu : MonoBehaviour
 		StatsContainer.transform.FindChild("Level Text").GetComponent<TextMesh>().text = currentChar.CurrentLevel.ToString();
 
 		// Every shop item in the scene is refreshed, so prices and states follow the new balances.
-		ShopItem[] sis = FindObjectsOfType<ShopItem>();
-		foreach(ShopItem si in sis)
+		foreach(ShopItem si in FindObjectsOfType<ShopItem>())
 		{
 			si.Refresh();
 		}
@@ -955,8 +954,7 @@ public class UIManagerMenu : MonoBehaviour
 	}
 	
 	private void RefreshUpgradeGraphics() {
-		UpgradeGraphics[] kito = FindObjectsOfType<UpgradeGraphics>();
-		foreach (UpgradeGraphics kit in kito) {
+		foreach (UpgradeGraphics kit in FindObjectsOfType<UpgradeGraphics>()) {
 			// Each kit is updated from PlayerProgression.Vehicles, indexed by the kit's CarCode.
 			kit.UpdateParts(PlayerProgression.Vehicles[(int) kit.CarCode]);	
 		}
