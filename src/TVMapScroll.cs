@@ -253,9 +253,8 @@ public class TVMapScroll : MonoBehaviour
         // children; this relies on Map Holder's children being ordered as the episodes are.
         int en = PlayerProgression.LastActiveEpisode;
         int cp = PlayerProgression.LastActiveCheckpoint;
-    GameObject targetObj = transform.FindChild("Map Holder")
-        .GetChild(en - 1).GetChild(cp - 1).gameObject;
-        return targetObj;
+        return transform.FindChild("Map Holder")
+            .GetChild(en - 1).GetChild(cp - 1).gameObject;
     }
     /// <summary>
     /// The serial for the last driving level's position
