@@ -35,19 +35,13 @@ public class TutorialShopManager : ButtonHandler {
         // highlighted item twice.
         inputEnable = false;
         if(GameInfo.TutorialShop == Enums.TutorialShopState.TopSpeed) {
-            Button tabobj;
-            tabobj = GameObject.Find("GUI/Tuning Panel/Tabs/Tab 1 Content/Top Speed Cell").GetComponent<Button>();
-            tabobj.Click();
+            GameObject.Find("GUI/Tuning Panel/Tabs/Tab 1 Content/Top Speed Cell").GetComponent<Button>().Click();
         }
         else if(GameInfo.TutorialShop == Enums.TutorialShopState.FreakShop) {
-            Button tabobj;
-            tabobj = GameObject.Find("GUI/Tuning Panel/Tabs/Tab 3").GetComponent<Button>();
-            tabobj.Click();
+            GameObject.Find("GUI/Tuning Panel/Tabs/Tab 3").GetComponent<Button>().Click();
         }
         else if(GameInfo.TutorialShop == Enums.TutorialShopState.Helmet) {
-            Button tabobj;
-            tabobj = GameObject.Find("GUI/Tuning Panel/Tabs/Tab 3 Content/Target/Helmet Cell").GetComponent<Button>();
-            tabobj.Click();
+            GameObject.Find("GUI/Tuning Panel/Tabs/Tab 3 Content/Target/Helmet Cell").GetComponent<Button>().Click();
         }
         StartCoroutine(SetInPutEnable());
     }
