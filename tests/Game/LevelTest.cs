@@ -2,7 +2,7 @@ using UnityEngine;
 
 // A test that plays checkpoint 1 as a returning player does: from the map, through the preloader into
 // the game scene as the example builds it. LevelSession.Ride holds the car on the ground.
-public abstract class LevelTest : MenuJobTest
+public abstract class LevelTest : MenuSceneTest
 {
     protected static void OpenMap()
     {

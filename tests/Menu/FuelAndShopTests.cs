@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class FuelAndShopTests : MenuJobTest
+public class FuelAndShopTests : MenuSceneTest
 {
     const string Offers = "Fuel Panel/Normal Fuel Content/";
 

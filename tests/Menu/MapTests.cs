@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class MapTests : MenuJobTest
+public class MapTests : MenuSceneTest
 {
     const string Map = "Episode Panel/Map Holder/Episode 1/";
 

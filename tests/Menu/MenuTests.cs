@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class MenuTests : MenuJobTest
+public class MenuTests : MenuSceneTest
 {
     const string Tuning = "Tuning Panel/Tabs/Tab 1 Content/";
     const string Freak = "Tuning Panel/Tabs/Tab 3 Content/Target/";

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-public class PlatformTests : MenuJobTest
+public class PlatformTests : MenuSceneTest
 {
     [Fact]
     public void TextsComeFromTheLanguageFileInTheFontOfTheLanguage()

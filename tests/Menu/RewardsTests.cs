@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class RewardsTests : MenuJobTest
+public class RewardsTests : MenuSceneTest
 {
     const string ChargeRow = "Stats Panel/Achievements Container/Achievements Holder/Achievement Item12/";
 

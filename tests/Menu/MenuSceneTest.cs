@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // A test that starts in the menu scene as the example builds it, with a player past the prologue.
-public abstract class MenuJobTest : GameTest
+public abstract class MenuSceneTest : GameTest
 {
     protected const string FuelText = "Top Bar/Top Left Container/Fuel Button/Fuel Container/Fuel Text";
 
