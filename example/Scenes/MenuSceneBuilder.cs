@@ -1,5 +1,5 @@
 // Builds the menu scene: the menu's managers, the cameras, the remote's finger, the curtain prefab
-// that MenuInit creates, and the "GUI" object with every panel, dialog and button the menu's jobs
+// that MenuInit creates, and the "GUI" object with every panel, dialog and button the menu's scripts
 // use. A button's action comes from its tag (Button.cs), a purchase button's item from its name.
 using System.Collections.Generic;
 using UnityEngine;
