@@ -18,5 +18,4 @@ public static class DailySceneBuilder
         sound.DailyMusic = Sound("event:/Daily/Music");
         sound.HeadHitAsset = Sound("event:/Daily/HeadHit");
     }
-
 }

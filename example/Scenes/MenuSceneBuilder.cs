@@ -1027,10 +1027,6 @@ public static class MenuSceneBuilder
     // Helpers
     // ---------------------------------------------------------------
 
-
-
-
-
     private static Translatable AddLabel(GameObject parent, string name)
     {
         return AddText(parent, name).gameObject.AddComponent<Translatable>();
@@ -1055,7 +1051,6 @@ public static class MenuSceneBuilder
         return component;
     }
 
-
     private static Sprite[] Sprites(string name, int count)
     {
         Sprite[] sprites = new Sprite[count];
@@ -1065,5 +1060,4 @@ public static class MenuSceneBuilder
         }
         return sprites;
     }
-
 }
