@@ -67,36 +67,36 @@ public class ButtonHandler_inGame : ButtonHandler
         }
 
         //If there is only one button.
-        List<ButtonInfo> buttonInfo_ = buttonsInfo;
+        List<ButtonInfo> candidates = buttonsInfo;
 
         // Up means a larger y and right a larger x. Candidates are all buttons strictly on that
         // side, not only those in the same row or column.
         switch (arrow)
         {
             case Arrow.Up:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.y > buttonInfo.y);
+                candidates = buttonsInfo.FindAll(X => X.y > buttonInfo.y);
                 break;
 
             case Arrow.Down:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.y < buttonInfo.y);
+                candidates = buttonsInfo.FindAll(X => X.y < buttonInfo.y);
                 break;
 
             case Arrow.Left:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.x < buttonInfo.x);
+                candidates = buttonsInfo.FindAll(X => X.x < buttonInfo.x);
                 break;
 
             case Arrow.Right:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.x > buttonInfo.x);
+                candidates = buttonsInfo.FindAll(X => X.x > buttonInfo.x);
                 break;
         }
 
         //No other buttons on selected side.
-        if (buttonInfo_.Count == 0)
+        if (candidates.Count == 0)
         {
             return;
         }
 
-        buttonInfo = GetClosestButton(buttonInfo_);
+        buttonInfo = GetClosestButton(candidates);
 
         SetFingerPosition();
 

@@ -71,29 +71,29 @@ public class ButtonHandler_inMenu : ButtonHandler
         StartCoroutine(SetInPutEnable(0.1f));
 
         //If there is only one button.
-        List<ButtonInfo> buttonInfo_ = buttonsInfo;
+        List<ButtonInfo> candidates = buttonsInfo;
 
         switch (arrow)
         {
             case Arrow.Up:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.y > buttonInfo.y);
+                candidates = buttonsInfo.FindAll(X => X.y > buttonInfo.y);
                 break;
 
             case Arrow.Down:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.y < buttonInfo.y);
+                candidates = buttonsInfo.FindAll(X => X.y < buttonInfo.y);
                 break;
 
             case Arrow.Left:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.x < buttonInfo.x);
+                candidates = buttonsInfo.FindAll(X => X.x < buttonInfo.x);
                 break;
 
             case Arrow.Right:
-                buttonInfo_ = buttonsInfo.FindAll(X => X.x > buttonInfo.x);
+                candidates = buttonsInfo.FindAll(X => X.x > buttonInfo.x);
                 break;
         }
 
         //No other buttons on selected side.
-        if (buttonInfo_.Count == 0)
+        if (candidates.Count == 0)
         {
             return;
         }
@@ -105,7 +105,7 @@ public class ButtonHandler_inMenu : ButtonHandler
             // the selection stays where it was.
             float distance = 100;
 
-            foreach (ButtonInfo button in buttonInfo_)
+            foreach (ButtonInfo button in candidates)
             {
                 GameObject _buttonObject = transform.FindChild(button.path).gameObject;
                 float UiButtonDistance =
@@ -138,12 +138,12 @@ public class ButtonHandler_inMenu : ButtonHandler
             }
             else
             {
-                buttonInfo = GetClosestButton(buttonInfo_);
+                buttonInfo = GetClosestButton(candidates);
             }
         }
         else
         {
-            buttonInfo = GetClosestButton(buttonInfo_);
+            buttonInfo = GetClosestButton(candidates);
         }
 
         SetFingerPosition();
