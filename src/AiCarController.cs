@@ -106,7 +106,7 @@ public class AiCarController : MonoBehaviour
 		frame = transform.parent;
         gameInit = FindObjectOfType<GameInit>();
 
-		head.GetComponent<HeadCollision>().GetCarController(this);
+		head.GetComponent<HeadCollision>().SetCarController(this);
 		float DT = 0;
 		//Get Motor
         if(driveR)        

@@ -7,7 +7,7 @@ public class HeadCollision : MonoBehaviour
 {
 	private AiCarController carController;
 
-	public void GetCarController(AiCarController controller)
+	public void SetCarController(AiCarController controller)
 	{
 		carController = controller;
 	}
