@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AiTire : MonoBehaviour
@@ -13,10 +12,6 @@ public class AiTire : MonoBehaviour
     private static float rearAirTime;
 
     private static float frontAirTime;
-
-    private static Dictionary<string, int> br;
-
-    private static Dictionary<string, int> bs;
 
     // Use this for initialization
     private void Start()
